@@ -89,7 +89,7 @@ namespace BrateTro.WinLaunch
 			int exceptionCount;
 			// A missing or non-numeric setting restarts the count at zero, so the first recorded
 			// crash stores 1.
-			if (!int.TryParse(Utility.GetRegSetting("ExceptionCounter"), out exceptionCount))
+			if (!int.TryParse(Utils.GetRegSetting("ExceptionCounter"), out exceptionCount))
 			{
 				exceptionCount = 0;
 			}

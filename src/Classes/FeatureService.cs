@@ -173,7 +173,7 @@ namespace BrateTro.WinLaunch.Classes
             }            
 
             // Null data leaves the d parameter out of the URL entirely.
-            string dataEncoded = (data != null ? Utility.UrlEncode(data) : string.Empty);
+            string dataEncoded = (data != null ? HttpUtility.UrlEncode(data) : string.Empty);
 
             StringBuilder url = new StringBuilder(
                 string.Format("{0}Feature.aspx?m=feature&i={1}&f={2}&v={3}", 
@@ -207,13 +207,13 @@ namespace BrateTro.WinLaunch.Classes
             
             // The registry holds the last value the service accepted; an unchanged value is not
             // sent again.
-            if (Utility.GetRegSetting(attribute) == value)
+            if (Utils.GetRegSetting(attribute) == value)
             {
                 return;   // not changing the value, don't check
             }
 
-            string attributeEncoded = (attribute != null ? Utility.UrlEncode(attribute) : string.Empty);
-            string valueEncoded = (value != null ? Utility.UrlEncode(value) : string.Empty);
+            string attributeEncoded = (attribute != null ? HttpUtility.UrlEncode(attribute) : string.Empty);
+            string valueEncoded = (value != null ? HttpUtility.UrlEncode(value) : string.Empty);
 
             // Null or empty attribute or value is never sent.
             if (string.IsNullOrEmpty(attributeEncoded) || string.IsNullOrEmpty(valueEncoded))
@@ -249,7 +249,7 @@ namespace BrateTro.WinLaunch.Classes
 
             try
             {
-                json = Utility.GetHtml(url.ToString(), 10000);
+                json = Utils.GetHtml(url.ToString(), 10000);
             }            
             catch (Exception exception)
             {
@@ -273,7 +273,7 @@ namespace BrateTro.WinLaunch.Classes
         {
             try
             {
-                Utility.GetHtml(url, 10000);
+                Utils.GetHtml(url, 10000);
             }
             catch (Exception exception)
             {
@@ -288,14 +288,14 @@ namespace BrateTro.WinLaunch.Classes
         {
             try
             {
-                string resultSerialized = Utility.GetHtml(url, 10000);
+                string resultSerialized = Utils.GetHtml(url, 10000);
 
                 JavaScriptSerializer j = new JavaScriptSerializer();
                 AjaxResult result = j.Deserialize<CurrentVersionAjaxResult>(resultSerialized);
 
                 if (result.Success)
                 {
-                    Utility.SetRegSetting(attribute, value);
+                    Utils.SetRegSetting(attribute, value);
                 }
             }
             catch (Exception exception)
@@ -333,7 +333,7 @@ namespace BrateTro.WinLaunch.Classes
             string stackTrace = HttpUtility.UrlEncode(exception.StackTrace);
             string osVersion = Environment.OSVersion.ToString();
             string osVersionNumber = Environment.OSVersion.Version.ToString();
-            string language = Utility.GetRegSetting("Language");
+            string language = Utils.GetRegSetting("Language");
 
             StringBuilder data = new StringBuilder(
                 String.Format("t={0}&ts={1}&me={2}&s={3}&i={4}&v={5}&e={6}&os={7}&ov={8}&l={9}",
@@ -348,7 +348,7 @@ namespace BrateTro.WinLaunch.Classes
 
             // Unlike FeatureUsed, this ignores the AllowFeatureService setting, runs on the
             // caller's thread, and lets request errors propagate.
-            Utility.GetHtml(string.Format("{0}Feature.aspx?m=exceptionReport",FeatureServicePath), data.ToString());
+            Utils.GetHtml(string.Format("{0}Feature.aspx?m=exceptionReport",FeatureServicePath), data.ToString());
 
             if (recurse)
             {

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace BrateTro.WinLaunch.Classes
 {
@@ -259,6 +260,35 @@ namespace BrateTro.WinLaunch.Classes
 
     public static class Utils
     {
+        private const string RegistryKeyPath = @"Software\BrateTro\WinLaunch";
+
+        /// <summary>
+        /// A string value under HKEY_CURRENT_USER\Software\BrateTro\WinLaunch, or null while unset.
+        /// </summary>
+        public static string GetRegSetting(string name)
+        {
+            using (var key = Registry.CurrentUser.OpenSubKey(RegistryKeyPath))
+            {
+                return key == null ? null : key.GetValue(name) as string;
+            }
+        }
+
+        public static void SetRegSetting(string name, string value)
+        {
+            using (var key = Registry.CurrentUser.CreateSubKey(RegistryKeyPath))
+            {
+                key.SetValue(name, value);
+            }
+        }
+
+        /// <summary>
+        /// Filled by the licence issue; until then no licence passes.
+        /// </summary>
+        public static bool CheckLicense(BrateTro.WinLaunch.Forms.BarForm owner)
+        {
+            return false;
+        }
+
         public static void AppendDelimited(this System.Text.StringBuilder sb, string s1)
         {
             // The "|" goes only between items, never before the first. It also goes after any text

@@ -88,7 +88,7 @@ namespace BrateTro.WinLaunch.Forms
     	FeatureService.InstallationAttribute("OsVersion", Environment.OSVersion.Version.ToString());
 			// Feature attributes are recorded before the license check. A failed check skips Init,
 			// so no menus load.
-			if (!Utility.CheckLicense(this)) return;
+			if (!Utils.CheckLicense(this)) return;
 
       Init(LauncherConfig.Instance().ButtonIconSize);
     }

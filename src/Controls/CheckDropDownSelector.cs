@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace BrateTro.WinLaunch.Controls
+{
+    public partial class CheckDropDownSelector : UserControl
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace BrateTro.WinLaunch.Exceptions
+{
+    public class CantRenameFileException : Exception
+    {
+        public CantRenameFileException(string message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace BrateTro.WinLaunch.Forms
+{
+    public class RegistrationForm : Form
+    {
+    }
+}
