@@ -1,0 +1,70 @@
+using System.Windows.Forms;
+using BrateTro.WinLaunch.Classes;
+using BrateTro.WinLaunch.Forms;
+using Xunit;
+
+namespace BrateTro.WinLaunch.Tests
+{
+    public class ClipboardCleanerTests
+    {
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T) form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void CleansTheClipboardTextByEachOptionAndKeepsTheOptions()
+        {
+            Gui.Run(() => Clean());
+        }
+
+        private static void Clean()
+        {
+            System.Threading.Thread.CurrentThread.Name = BarForm.GuiThreadName;
+            var config = LauncherConfig.Instance();
+            Clipboard.SetText("  caf\u00e9 one\r\n\r\ntwo  ");
+            var form = new ClipboardCleanerForm();
+            try
+            {
+                form.Clean();
+                Assert.Equal("  caf\u00e9 one\r\n\r\ntwo  ", Clipboard.GetText());
+                Assert.Matches(@"^\[\d+\.\d{3}\]$", Find<TextBox>(form, "timerTextBox").Text);
+
+                Find<CheckBox>(form, "removeLineBreaksCheckBox").Checked = true;
+                Assert.Equal("  caf\u00e9 one two  ", Clipboard.GetText());
+
+                Find<CheckBox>(form, "trimNonAsciiCheckBox").Checked = true;
+                Find<CheckBox>(form, "trimSpacesCheckBox").Checked = true;
+                Assert.Equal("caf one two", Clipboard.GetText());
+                Assert.Equal("caf one two", Find<TextBox>(form, "outputTextBox").Text);
+                Assert.True(config.CleanClipboardRemoveLineBreaks && config.CleanClipboardTrimNonAscii && config.CleanClipboardTrimSpaces);
+
+                Clipboard.Clear();
+                form.Clean();
+                Assert.Equal("No text to clean...", Find<TextBox>(form, "outputTextBox").Text);
+            }
+            finally
+            {
+                form.Dispose();
+                config.CleanClipboardRemoveLineBreaks = config.CleanClipboardTrimNonAscii = config.CleanClipboardTrimSpaces = false;
+                LauncherConfig.Save();
+            }
+        }
+
+        [Fact]
+        public void ClosesOnLosingFocusUnlessLocked()
+        {
+            var form = new ClipboardCleanerForm();
+            form.Show();
+            var deactivate = typeof(ClipboardCleanerForm).GetMethod("ClipboardCleanerForm_Deactivate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            Find<CheckBox>(form, "lockCheckBox").Checked = true;
+            deactivate.Invoke(form, new object[] { form, System.EventArgs.Empty });
+            Assert.False(form.IsDisposed);
+
+            Find<CheckBox>(form, "lockCheckBox").Checked = false;
+            deactivate.Invoke(form, new object[] { form, System.EventArgs.Empty });
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
