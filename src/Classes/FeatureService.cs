@@ -267,6 +267,34 @@ namespace BrateTro.WinLaunch.Classes
         }
         
         /// <summary>
+        /// Asks the service to confirm the licence key for this installation; Success means
+        /// confirmed. Blocks the caller for up to the 10000 timeout; returns null when the service
+        /// cannot be reached or gives no reply it can read.
+        /// </summary>
+        public static AjaxResult CheckLicense(string licenseKey)
+        {
+            StringBuilder url = new StringBuilder(
+                                    string.Format(
+                                          "{0}Feature.aspx?m=license&i={1}&k={2}",
+                                          FeatureServicePath, Program.InstallationId, HttpUtility.UrlEncode(licenseKey)
+                                    ));
+
+            try
+            {
+                string json = Utils.GetHtml(url.ToString(), 10000);
+
+                JavaScriptSerializer j = new JavaScriptSerializer();
+                return string.IsNullOrEmpty(json) ? null : j.Deserialize<AjaxResult>(json);
+            }
+            catch (Exception exception)
+            {
+                LogException("Using Feature Service.", exception);
+            }
+
+            return null;
+        }
+
+        /// <summary>
         /// Result is ignored; only errors matter, and they go to the feature service log.
         /// </summary>
         private static void LogUsageThread(string url)

@@ -282,11 +282,27 @@ namespace BrateTro.WinLaunch.Classes
         }
 
         /// <summary>
-        /// Filled by the licence issue; until then no licence passes.
+        /// The registry value (GetRegSetting) holding the licence key that the service confirmed.
+        /// </summary>
+        public const string LicenseKeySetting = "LicenseKey";
+
+        /// <summary>
+        /// True when the licence service confirms the kept key; otherwise the registration form is
+        /// shown over the bar and the check passes only when it closes with OK.
         /// </summary>
         public static bool CheckLicense(BrateTro.WinLaunch.Forms.BarForm owner)
         {
-            return false;
+            var licenseKey = GetRegSetting(LicenseKeySetting);
+            if (!string.IsNullOrEmpty(licenseKey))
+            {
+                var result = FeatureService.CheckLicense(licenseKey);
+                if (result != null && result.Success) return true;
+            }
+
+            using (var registrationForm = new BrateTro.WinLaunch.Forms.RegistrationForm())
+            {
+                return registrationForm.ShowDialog(owner) == DialogResult.OK;
+            }
         }
 
         public static void AppendDelimited(this System.Text.StringBuilder sb, string s1)
