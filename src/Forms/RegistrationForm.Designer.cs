@@ -54,6 +54,7 @@ namespace BrateTro.WinLaunch.Forms
             this.installationIdTextBox.Name = "installationIdTextBox";
             this.installationIdTextBox.ReadOnly = true;
             this.installationIdTextBox.Size = new System.Drawing.Size(400, 20);
+            this.installationIdTextBox.TabStop = false;
             this.installationIdTextBox.TabIndex = 1;
             // 
             // licenseKeyLabel
@@ -119,7 +120,7 @@ namespace BrateTro.WinLaunch.Forms
             this.MinimizeBox = false;
             this.Name = "RegistrationForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Registration";
             this.ResumeLayout(false);
             this.PerformLayout();

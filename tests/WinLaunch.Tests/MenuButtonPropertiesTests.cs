@@ -14,8 +14,8 @@ namespace BrateTro.WinLaunch.Tests
     public class MenuButtonPropertiesTests
     {
         /// <summary>
-        /// Runs act on the T that ShowDialog opens on this thread, from a timer ticking in its modal loop; act must
-        /// close it. Any failure closes it too and is rethrown by Dispose.
+        /// Runs act on the T that ShowDialog opens on this thread, from a timer ticking in its
+        /// modal loop; act must close it. Any failure closes it too and is rethrown by Dispose.
         /// </summary>
         internal sealed class WhenShown<T> : IDisposable where T : Form
         {
