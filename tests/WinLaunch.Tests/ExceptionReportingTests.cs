@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using BrateTro.WinLaunch.Classes;
+using BrateTro.WinLaunch.Forms;
+using Xunit;
+
+namespace BrateTro.WinLaunch.Tests
+{
+    public class ExceptionReportingTests
+    {
+        private static readonly Exception Crash =
+            new InvalidOperationException("outer", new FormatException("innermost cause"));
+
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T) form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void ShowsTheCrashReadOnly()
+        {
+            using (var form = new ExceptionReportingForm(Crash))
+            {
+                var description = Find<TextBox>(form, "descriptionTextBox");
+                Assert.True(description.ReadOnly);
+                Assert.Equal(ExceptionHelper.GetExceptionDescription("Application Crash", Crash), description.Text);
+                Assert.Contains("Message = [innermost cause]", description.Text);
+            }
+        }
+
+        /// <summary>
+        /// A proxy that answers every request with 502 stands for an unreachable service, with no
+        /// hosts file and no stand-in; it also shows where Send Report sent the report.
+        /// </summary>
+        [Fact]
+        public async Task SendReportToAnUnreachableServiceSaysItFailed()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var requestLine = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var line = new StreamReader(stream).ReadLine();
+                    var reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\n\r\n");
+                    stream.Write(reply, 0, reply.Length);
+                    return line;
+                }
+            });
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://localhost:" + ((IPEndPoint) listener.LocalEndpoint).Port);
+            try
+            {
+                using (var form = new ExceptionReportingForm(Crash))
+                {
+                    form.Show();
+                    Find<Button>(form, "sendReportButton").PerformClick();
+                    Assert.StartsWith("The report could not be sent", Find<Label>(form, "statusLabel").Text);
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                listener.Stop();
+            }
+            Assert.StartsWith("CONNECT " + FeatureService.FeatureServiceDomain + ":443 ", await requestLine);
+        }
+    }
+}
