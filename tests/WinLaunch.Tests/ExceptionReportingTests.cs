@@ -53,7 +53,7 @@ namespace BrateTro.WinLaunch.Tests
                 }
             });
             var proxy = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("http://localhost:" + ((IPEndPoint) listener.LocalEndpoint).Port);
+            WebRequest.DefaultWebProxy = new WebProxy(IPAddress.Loopback.ToString(), ((IPEndPoint) listener.LocalEndpoint).Port);
             try
             {
                 using (var form = new ExceptionReportingForm(Crash))
