@@ -57,6 +57,7 @@ namespace BrateTro.WinLaunch.Classes
             FontStyle style = (config.DateTimeBold ? FontStyle.Bold : FontStyle.Regular) |
                               (config.DateTimeItalic ? FontStyle.Italic : FontStyle.Regular);
 
+            // A format with every part turned off leaves only the background.
             e.Graphics.Clear(backColor);
             if (text.Length == 0)
                 return;
