@@ -216,14 +216,15 @@ namespace BrateTro.WinLaunch.Forms
                 case AppBarDockStyle.ScreenTop:
                 case AppBarDockStyle.ScreenBottom:
                     // Without the stretch option the maximum width is left as it was, so the Width
-                    // assignment after it is clamped to that cap.
+                    // assignment after it is clamped to that cap. (Mended: Mono does not clamp a
+                    // form's size to MaximumSize as Windows Forms does, so the cap is applied here.)
                     MaximumSize = new Size(stretch ? current.WorkingArea.Width : MaximumSize.Width, MaximumSize.Height);
-                    Width = current.WorkingArea.Width;
+                    Width = Math.Min(current.WorkingArea.Width, MaximumSize.Width);
                     return;
                 case AppBarDockStyle.ScreenLeft:
                 case AppBarDockStyle.ScreenRight:
                     MaximumSize = new Size(MaximumSize.Width, stretch ? current.WorkingArea.Height : MaximumSize.Height);
-                    Height = current.WorkingArea.Height;
+                    Height = Math.Min(current.WorkingArea.Height, MaximumSize.Height);
                     return;
                 default:
                     throw new Exception("AppBarDockStyle unknown.");

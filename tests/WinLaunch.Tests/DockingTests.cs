@@ -1,0 +1,131 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using BrateTro.WinLaunch.Classes;
+using BrateTro.WinLaunch.Forms;
+using IWshRuntimeLibrary;
+using Xunit;
+using File = System.IO.File;
+
+namespace BrateTro.WinLaunch.Tests
+{
+    public class DockingTests
+    {
+        [Theory]
+        [InlineData(AppBarDockStyle.ScreenLeft)]
+        [InlineData(AppBarDockStyle.ScreenTop)]
+        [InlineData(AppBarDockStyle.ScreenRight)]
+        [InlineData(AppBarDockStyle.ScreenBottom)]
+        public void DockingPutsTheBarAtThatEdgeAndUndockingPutsItBack(AppBarDockStyle edge)
+        {
+            WithBar(bar =>
+            {
+                bar.Location = new Point(40, 50);
+                var size = bar.Size;
+                var screen = Screen.FromPoint(bar.Location).Bounds;
+
+                bar.AppBarDockStyle = edge;
+
+                // Not stretched, the bar keeps its size.
+                var expected = new Point(
+                    edge == AppBarDockStyle.ScreenRight ? screen.Right - size.Width : screen.Left,
+                    edge == AppBarDockStyle.ScreenBottom ? screen.Bottom - size.Height : screen.Top);
+                Assert.Equal(new Rectangle(expected, size), bar.Bounds);
+                Assert.True(bar.IsAppBarRegistered());
+
+                bar.AppBarDockStyle = AppBarDockStyle.None;
+
+                Assert.Equal(new Rectangle(new Point(40, 50), size), bar.Bounds);
+                Assert.False(bar.IsAppBarRegistered());
+            });
+        }
+
+        [Theory]
+        [InlineData(AppBarDockStyle.ScreenTop)]
+        [InlineData(AppBarDockStyle.ScreenRight)]
+        public void StretchedBarSpansTheWholeEdge(AppBarDockStyle edge)
+        {
+            var stretch = LauncherConfig.Instance().StretchBarWhenDocked;
+            LauncherConfig.Instance().StretchBarWhenDocked = true;
+            try
+            {
+                WithBar(bar =>
+                {
+                    var size = bar.Size;
+                    var area = Screen.FromPoint(bar.Location).WorkingArea;
+
+                    bar.AppBarDockStyle = edge;
+
+                    Assert.Equal(edge == AppBarDockStyle.ScreenTop
+                                     ? new Rectangle(area.Left, area.Top, area.Width, size.Height)
+                                     : new Rectangle(area.Right - size.Width, area.Top, size.Width, area.Height),
+                                 bar.Bounds);
+                });
+            }
+            finally
+            {
+                LauncherConfig.Instance().StretchBarWhenDocked = stretch;
+                LauncherConfig.Save();
+            }
+        }
+
+        [Fact]
+        public void FirstStartMakesTheShortcutFoldersWithTheShellPlaces()
+        {
+            LauncherConfig.Instance();
+            var shortcuts = Folders.LanucherShortcutsFolder;
+
+            foreach (var folder in new[] { "Admin", "Programs", "Drives", "Folders", "Documents", "Games", "Internet", "Network" })
+                Assert.True(Directory.Exists(Path.Combine(shortcuts, folder)), folder);
+            foreach (var link in new[]
+                     {
+                         "Admin/Control Panel", "Admin/Printers", "Admin/Task Manager", "Programs/Notepad",
+                         "Folders/Recycle Bin", "Folders/My Documents", "Folders/My Pictures", "Folders/My Music",
+                         "Folders/My Videos", "Folders/My Computer", "Network/Network Connections",
+                         "Network/My Network Places", "Network/Computers Near Me"
+                     })
+                Assert.True(File.Exists(Path.Combine(shortcuts, link + ".lnk")), link);
+
+            // A place with a folder points at it; one without points at the shell's name for it.
+            var shell = new WshShell();
+            var documents = (IWshShortcut)shell.CreateShortcut(Path.Combine(shortcuts, "Folders/My Documents.lnk"));
+            var controlPanel = (IWshShortcut)shell.CreateShortcut(Path.Combine(shortcuts, "Admin/Control Panel.lnk"));
+            Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), documents.TargetPath);
+            Assert.Equal("::{21EC2020-3AEA-1069-A2DD-08002B30309D}", controlPanel.TargetPath);
+        }
+
+        /// <summary>
+        /// The bar names its thread "GuiThread", which a thread allows only once, so each bar gets
+        /// a new thread; it is shown and closed there.
+        /// </summary>
+        private static void WithBar(Action<BarForm> test)
+        {
+            ExceptionDispatchInfo failure = null;
+            var thread = new Thread(() =>
+            {
+                BarForm bar = null;
+                try
+                {
+                    bar = new BarForm();
+                    bar.Show();
+                    test(bar);
+                }
+                catch (Exception e)
+                {
+                    failure = ExceptionDispatchInfo.Capture(e);
+                }
+                finally
+                {
+                    if (bar != null) bar.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null) failure.Throw();
+        }
+    }
+}
