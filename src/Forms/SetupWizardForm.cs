@@ -481,7 +481,7 @@ namespace BrateTro.WinLaunch.Forms
                 {
                     ItemIconSize = 32,
                     MenuFolder = directory,
-                    ButtonIcon = @"C:\Windows\System32\imageres.dll, 176"
+                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176" // mended: was a fixed C:\Windows\System32
                 };
             buttonSetupControl.AddMenu(menu);
         }
@@ -514,7 +514,7 @@ namespace BrateTro.WinLaunch.Forms
                 {
                     ItemIconSize = 32,
                     MenuFolder = newDirectory,
-                    ButtonIcon = @"C:\Windows\System32\imageres.dll, 176"
+                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176" // mended: was a fixed C:\Windows\System32
                 };
             buttonSetupControl.AddMenu(menu);
         }
