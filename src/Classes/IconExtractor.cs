@@ -18,7 +18,7 @@ namespace BrateTro.WinLaunch.Classes
 
         private byte[] _file;
         private readonly List<int[]> _sections = new List<int[]>(); // virtual address, virtual size, raw offset
-        private readonly List<int[]> _groups = new List<int[]>(); // file offset and size, in directory order
+        private readonly List<int> _groups = new List<int>(); // file offsets, in directory order
         private readonly Dictionary<int, int[]> _icons = new Dictionary<int, int[]>(); // RT_ICON id -> file offset and size
 
         public IconExtractor(string fileName)
@@ -61,7 +61,7 @@ namespace BrateTro.WinLaunch.Classes
                     var data = root + BitConverter.ToInt32(_file, root + name.Value + 16 + 4);
                     var resource = new[] { ToFileOffset(BitConverter.ToInt32(_file, data)), BitConverter.ToInt32(_file, data + 4) };
                     if (type.Key == RtGroupIcon)
-                        _groups.Add(resource);
+                        _groups.Add(resource[0]);
                     else
                         _icons[name.Key] = resource;
                 }
@@ -77,7 +77,7 @@ namespace BrateTro.WinLaunch.Classes
             if (index < 0 || index >= _groups.Count)
                 throw new ArgumentOutOfRangeException(nameof(index), index, "The file has no such icon group.");
 
-            var group = _groups[index][0];
+            var group = _groups[index];
             var count = BitConverter.ToUInt16(_file, group + 4);
             var images = new List<int[]>();
             using (var ico = new MemoryStream())
