@@ -15,23 +15,21 @@ namespace BrateTro.WinLaunch.Tests
                 .Invoke(bar, new object[] { bar, new MouseEventArgs(button, 1, 0, 0, 0) });
         }
 
-        private static BarForm StartAt(int left, int top, BarOrientation orientation)
+        private static void StartAt(int left, int top, BarOrientation orientation)
         {
             var position = LauncherConfig.Instance().LauncherWindowPosition;
             position.Left = left;
             position.Top = top;
             position.Orientation = orientation;
             position.DockStyle = AppBarDockStyle.None;
-            return new BarForm();
         }
 
         [Fact]
         public void DraggingMovesTheBarAndItsPlaceAndOrientationComeBackOnTheNextStart()
         {
-            Gui.Run(() =>
+            StartAt(100, 120, BarOrientation.Horizontal);
+            Gui.WithBar(bar =>
             {
-                var bar = StartAt(100, 120, BarOrientation.Horizontal);
-                bar.Show();
                 Cursor.Position = new Point(200, 200);
                 Mouse(bar, "MenuUserControl_MouseDown", MouseButtons.Left);
                 Cursor.Position = new Point(230, 210);
@@ -40,7 +38,6 @@ namespace BrateTro.WinLaunch.Tests
                 Assert.Equal(new Point(130, 130), bar.Location);
                 bar.TsiChangeOrientation_Click(null, null);
                 Mouse(bar, "MenuUserControl_MouseUp", MouseButtons.Left);
-                bar.Close();
             });
 
             Gui.Run(() =>
@@ -60,13 +57,12 @@ namespace BrateTro.WinLaunch.Tests
         [Fact]
         public void ABarFoundOffScreenComesBackToTheMiddleOfThePrimaryScreen()
         {
-            Gui.Run(() =>
+            StartAt(-5000, 100, BarOrientation.Horizontal);
+            Gui.WithBar(bar =>
             {
-                var bar = StartAt(-5000, 100, BarOrientation.Horizontal);
                 var screen = Screen.PrimaryScreen.Bounds;
                 Assert.Equal(screen.Width / 2 - bar.Width / 2, bar.Left);
                 Assert.Equal(screen.Height / 2 - bar.Height / 2, bar.Top);
-                bar.Dispose();
             });
         }
     }

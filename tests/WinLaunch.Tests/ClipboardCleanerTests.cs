@@ -7,11 +7,6 @@ namespace BrateTro.WinLaunch.Tests
 {
     public class ClipboardCleanerTests
     {
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T) form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void CleansTheClipboardTextByEachOptionAndKeepsTheOptions()
         {
@@ -28,20 +23,20 @@ namespace BrateTro.WinLaunch.Tests
             {
                 form.Clean();
                 Assert.Equal("  caf\u00e9 one\r\n\r\ntwo  ", Clipboard.GetText());
-                Assert.Matches(@"^\[\d+\.\d{3}\]$", Find<TextBox>(form, "timerTextBox").Text);
+                Assert.Matches(@"^\[\d+\.\d{3}\]$", Gui.Get<TextBox>(form, "timerTextBox").Text);
 
-                Find<CheckBox>(form, "removeLineBreaksCheckBox").Checked = true;
+                Gui.Get<CheckBox>(form, "removeLineBreaksCheckBox").Checked = true;
                 Assert.Equal("  caf\u00e9 one two  ", Clipboard.GetText());
 
-                Find<CheckBox>(form, "trimNonAsciiCheckBox").Checked = true;
-                Find<CheckBox>(form, "trimSpacesCheckBox").Checked = true;
+                Gui.Get<CheckBox>(form, "trimNonAsciiCheckBox").Checked = true;
+                Gui.Get<CheckBox>(form, "trimSpacesCheckBox").Checked = true;
                 Assert.Equal("caf one two", Clipboard.GetText());
-                Assert.Equal("caf one two", Find<TextBox>(form, "outputTextBox").Text);
+                Assert.Equal("caf one two", Gui.Get<TextBox>(form, "outputTextBox").Text);
                 Assert.True(config.CleanClipboardRemoveLineBreaks && config.CleanClipboardTrimNonAscii && config.CleanClipboardTrimSpaces);
 
                 Clipboard.Clear();
                 form.Clean();
-                Assert.Equal("No text to clean...", Find<TextBox>(form, "outputTextBox").Text);
+                Assert.Equal("No text to clean...", Gui.Get<TextBox>(form, "outputTextBox").Text);
             }
             finally
             {
@@ -58,11 +53,11 @@ namespace BrateTro.WinLaunch.Tests
             form.Show();
             var deactivate = typeof(ClipboardCleanerForm).GetMethod("ClipboardCleanerForm_Deactivate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
-            Find<CheckBox>(form, "lockCheckBox").Checked = true;
+            Gui.Get<CheckBox>(form, "lockCheckBox").Checked = true;
             deactivate.Invoke(form, new object[] { form, System.EventArgs.Empty });
             Assert.False(form.IsDisposed);
 
-            Find<CheckBox>(form, "lockCheckBox").Checked = false;
+            Gui.Get<CheckBox>(form, "lockCheckBox").Checked = false;
             deactivate.Invoke(form, new object[] { form, System.EventArgs.Empty });
             Assert.True(form.IsDisposed);
         }

@@ -24,12 +24,9 @@ namespace BrateTro.WinLaunch.Tests
             DateTimeFormat format = config.Format;
             bool fontSpecified = config.DateTimeFontColorSpecified, backSpecified = config.DateTimeBackColorSpecified;
             Color font = config.DateTimeFontColor, back = config.DateTimeBackColor;
-            Exception failure = null;
-
-            // BarForm names its thread "GuiThread", which a thread may be given only once.
-            var thread = new Thread(() =>
+            try
             {
-                try
+                Gui.Run(() =>
                 {
                     config.DateTimeFontColorSpecified = config.DateTimeBackColorSpecified = true;
                     config.DateTimeFontColor = Color.Red;
@@ -46,22 +43,16 @@ namespace BrateTro.WinLaunch.Tests
                         Assert.InRange(yearWidth, 1, fullWidth / 3);
                         Assert.InRange(fullWidth, 150, 200);
                     }
-                }
-                catch (Exception exception)
-                {
-                    failure = exception;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-
-            config.Format = format;
-            config.DateTimeFontColorSpecified = fontSpecified;
-            config.DateTimeBackColorSpecified = backSpecified;
-            config.DateTimeFontColor = font;
-            config.DateTimeBackColor = back;
-            Assert.Null(failure);
+                });
+            }
+            finally
+            {
+                config.Format = format;
+                config.DateTimeFontColorSpecified = fontSpecified;
+                config.DateTimeBackColorSpecified = backSpecified;
+                config.DateTimeFontColor = font;
+                config.DateTimeBackColor = back;
+            }
         }
 
         /// <summary>

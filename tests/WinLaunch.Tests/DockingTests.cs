@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using BrateTro.WinLaunch.Classes;
 using BrateTro.WinLaunch.Forms;
@@ -21,7 +19,7 @@ namespace BrateTro.WinLaunch.Tests
         [InlineData(AppBarDockStyle.ScreenBottom)]
         public void DockingPutsTheBarAtThatEdgeAndUndockingPutsItBack(AppBarDockStyle edge)
         {
-            WithBar(bar =>
+            Gui.WithBar(bar =>
             {
                 bar.Location = new Point(40, 50);
                 var size = bar.Size;
@@ -52,7 +50,7 @@ namespace BrateTro.WinLaunch.Tests
             LauncherConfig.Instance().StretchBarWhenDocked = true;
             try
             {
-                WithBar(bar =>
+                Gui.WithBar(bar =>
                 {
                     var size = bar.Size;
                     var area = Screen.FromPoint(bar.Location).WorkingArea;
@@ -95,37 +93,6 @@ namespace BrateTro.WinLaunch.Tests
             var controlPanel = (IWshShortcut)shell.CreateShortcut(Path.Combine(shortcuts, "Admin/Control Panel.lnk"));
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), documents.TargetPath);
             Assert.Equal("::{21EC2020-3AEA-1069-A2DD-08002B30309D}", controlPanel.TargetPath);
-        }
-
-        /// <summary>
-        /// The bar names its thread "GuiThread", which a thread allows only once, so each bar gets
-        /// a new thread; it is shown and closed there.
-        /// </summary>
-        private static void WithBar(Action<BarForm> test)
-        {
-            ExceptionDispatchInfo failure = null;
-            var thread = new Thread(() =>
-            {
-                BarForm bar = null;
-                try
-                {
-                    bar = new BarForm();
-                    bar.Show();
-                    test(bar);
-                }
-                catch (Exception e)
-                {
-                    failure = ExceptionDispatchInfo.Capture(e);
-                }
-                finally
-                {
-                    if (bar != null) bar.Dispose();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null) failure.Throw();
         }
     }
 }

@@ -1,15 +1,23 @@
 using System;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Windows.Forms;
+using BrateTro.WinLaunch.Forms;
+using Xunit;
+
+// Windows Forms under Mono draws text through libraries that are not safe to use from two threads
+// at once, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BrateTro.WinLaunch.Tests
 {
-    /// <summary>
-    /// Runs a test body on a fresh thread, as the bar runs on its own: BarForm names its thread
-    /// "GuiThread", and a thread can be named only once.
-    /// </summary>
     public static class Gui
     {
+        /// <summary>
+        /// Runs a test body on a fresh thread, as the bar runs on its own: BarForm names its thread
+        /// "GuiThread", and a thread can be named only once.
+        /// </summary>
         public static void Run(Action action)
         {
             Exception error = null;
@@ -28,6 +36,57 @@ namespace BrateTro.WinLaunch.Tests
             thread.Start();
             thread.Join();
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>
+        /// A bar shown as Program shows it: with no confirmed licence the registration form opens
+        /// and is cancelled, so what BarForm_Load guards is left for the test to call.
+        /// </summary>
+        public static void WithBar(Action<BarForm> test)
+        {
+            Run(() =>
+            {
+                using (var bar = new BarForm())
+                {
+                    using (new WhenShown<RegistrationForm>(form => form.Close()))
+                        bar.Show();
+                    test(bar);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs act on the T that ShowDialog opens on this thread, from a timer ticking in its
+        /// modal loop; act must close it. Any failure closes it too and is rethrown by Dispose.
+        /// </summary>
+        internal sealed class WhenShown<T> : IDisposable where T : Form
+        {
+            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer {Interval = 100};
+            private Exception _error;
+
+            public WhenShown(Action<T> act)
+            {
+                _timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !f.InvokeRequired);
+                    if (form == null) return;
+                    _timer.Stop();
+                    try { act(form); }
+                    catch (Exception ex) { _error = ex; form.Close(); }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose()
+            {
+                _timer.Dispose();
+                if (_error != null) throw _error;
+            }
+        }
+
+        internal static T Get<T>(Control parent, string name) where T : Control
+        {
+            return (T) parent.Controls.Find(name, true).Single();
         }
     }
 }

@@ -7,46 +7,13 @@ using BrateTro.WinLaunch.Classes;
 using BrateTro.WinLaunch.Controls;
 using BrateTro.WinLaunch.Forms;
 using Xunit;
+using static BrateTro.WinLaunch.Tests.Gui;
 using Menu = BrateTro.WinLaunch.Classes.Menu;
 
 namespace BrateTro.WinLaunch.Tests
 {
     public class MenuButtonPropertiesTests
     {
-        /// <summary>
-        /// Runs act on the T that ShowDialog opens on this thread, from a timer ticking in its
-        /// modal loop; act must close it. Any failure closes it too and is rethrown by Dispose.
-        /// </summary>
-        internal sealed class WhenShown<T> : IDisposable where T : Form
-        {
-            private readonly Timer _timer = new Timer {Interval = 100};
-            private Exception _error;
-
-            public WhenShown(Action<T> act)
-            {
-                _timer.Tick += (s, e) =>
-                {
-                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !f.InvokeRequired);
-                    if (form == null) return;
-                    _timer.Stop();
-                    try { act(form); }
-                    catch (Exception ex) { _error = ex; form.Close(); }
-                };
-                _timer.Start();
-            }
-
-            public void Dispose()
-            {
-                _timer.Dispose();
-                if (_error != null) throw _error;
-            }
-        }
-
-        internal static T Get<T>(Control parent, string name) where T : Control
-        {
-            return (T) parent.Controls.Find(name, true).Single();
-        }
-
         private static Form ShowButtonSetup(out ButtonSetupControl setup)
         {
             setup = new ButtonSetupControl();

@@ -6,7 +6,7 @@ using BrateTro.WinLaunch.Classes;
 using BrateTro.WinLaunch.Forms;
 using Microsoft.Win32;
 using Xunit;
-using static BrateTro.WinLaunch.Tests.MenuButtonPropertiesTests;
+using static BrateTro.WinLaunch.Tests.Gui;
 
 namespace BrateTro.WinLaunch.Tests
 {
@@ -21,24 +21,6 @@ namespace BrateTro.WinLaunch.Tests
             }
         }
 
-        /// <summary>
-        /// The bar's constructor names its thread, which a thread allows once, so each bar gets a
-        /// thread of its own.
-        /// </summary>
-        private static void OnNewThread(ThreadStart body)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try { body(); }
-                catch (Exception ex) { error = ex; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null) throw error;
-        }
-
         [Theory]
         [InlineData(null)]
         [InlineData("UNCONFIRMED-KEY")]
@@ -47,7 +29,7 @@ namespace BrateTro.WinLaunch.Tests
             SetLicenseKey(storedKey);
             try
             {
-                OnNewThread(() =>
+                Gui.Run(() =>
                 {
                     using (var bar = new BarForm())
                     {
