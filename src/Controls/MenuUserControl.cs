@@ -221,10 +221,21 @@ namespace BrateTro.WinLaunch.Controls
 				FeatureService.FeatureUsed("9190A68D-8ADF-4EF6-A84C-4C03D723DB8F");
 			}
 
-			Point location = _barForm.BarOrientation == BarOrientation.Horizontal
-				? new Point(Left, _barForm.ClientSize.Height)
-				: new Point(_barForm.ClientSize.Width, Top);
-			contextMenuStrip.Show(_barForm, location);
+			// The menu opens on the side of the bar facing the middle of the screen, so a bar at the
+			// bottom or right edge does not hide under its own menu.
+			Rectangle screen = Screen.FromControl(_barForm).Bounds;
+			if (_barForm.BarOrientation == BarOrientation.Horizontal)
+			{
+				bool above = _barForm.Top + _barForm.Height / 2 > screen.Top + screen.Height / 2;
+				contextMenuStrip.Show(_barForm, new Point(Left, above ? 0 : _barForm.ClientSize.Height),
+					above ? ToolStripDropDownDirection.AboveRight : ToolStripDropDownDirection.BelowRight);
+			}
+			else
+			{
+				bool left = _barForm.Left + _barForm.Width / 2 > screen.Left + screen.Width / 2;
+				contextMenuStrip.Show(_barForm, new Point(left ? 0 : _barForm.ClientSize.Width, Top),
+					left ? ToolStripDropDownDirection.BelowLeft : ToolStripDropDownDirection.BelowRight);
+			}
 		}
 
 		#endregion

@@ -195,7 +195,7 @@ namespace BrateTro.WinLaunch.Tests
 
         private static string NewFolder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "menu-tests-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "menu-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }
