@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using BrateTro.WinLaunch.Classes;
@@ -140,33 +139,22 @@ namespace BrateTro.WinLaunch.Tests
         }
 
         /// <summary>
-        /// Each test gets a new thread, as BarForm names its thread GuiThread and a thread's name
-        /// can be set only once. The bar is not shown, so its licence check does not run.
+        /// The bar is not shown, so its licence check does not run; the test calls what it guards.
         /// </summary>
         private static void OnGuiThread(Action<BarForm> test)
         {
-            Exception failure = null;
-            var thread = new Thread(() =>
+            Gui.Run(() =>
             {
-                BarForm bar = null;
+                var bar = new BarForm();
                 try
                 {
-                    bar = new BarForm();
                     test(bar);
-                }
-                catch (Exception e)
-                {
-                    failure = e;
                 }
                 finally
                 {
-                    if (bar != null && !bar.IsDisposed) bar.Close();
+                    if (!bar.IsDisposed) bar.Close();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
         private static void AnswerMessageBox(DialogResult answer)
