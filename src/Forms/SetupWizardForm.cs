@@ -170,6 +170,9 @@ namespace BrateTro.WinLaunch.Forms
                 checkPath = string.Format(@"{0}Program Files (x86)", drive);
                 if (Directory.Exists(checkPath)) list.Add(checkPath);
             }
+            // Mended: a special folder this system lacks is an empty or missing path, which
+            // TraverseDirectory cannot read, so only existing folders become roots.
+            list.RemoveAll(path => !Directory.Exists(path));
             // Roots are shown in ordinal string order of their paths.
             list.Sort();
             foreach (string path in list)
@@ -204,7 +207,7 @@ namespace BrateTro.WinLaunch.Forms
             if (existingTreeNode == null)
             {
                 // Root nodes show the full path. Deeper nodes show only the folder name.
-                treeNode = new TreeNode(topLevel ? path : Utils.FileName(path));
+                treeNode = new TreeNode(topLevel ? path : Utils.FileName(path, Path.DirectorySeparatorChar));
                 treeNode.Tag = new SetupWizardTreeNodeInfo
                 {
                     Directory = path,
@@ -490,9 +493,9 @@ namespace BrateTro.WinLaunch.Forms
         {
             TreeNode treeNode = treeView.SelectedNode;
             if (treeNode == null) return;
-            // The trailing backslash is trimmed so a path ending in one still yields its last
-            // folder name.
-            var folderName = Utils.FileName(((SetupWizardTreeNodeInfo) treeNode.Tag).Directory.TrimEnd('\\'));
+            // The trailing separator is trimmed so a path ending in one still yields its last
+            // folder name. Mended: split on the system's separator, not always a backslash.
+            var folderName = Utils.FileName(((SetupWizardTreeNodeInfo) treeNode.Tag).Directory.TrimEnd(Path.DirectorySeparatorChar), Path.DirectorySeparatorChar);
             var newDirectory = Path.Combine(Folders.LanucherShortcutsFolder, folderName);
             // An existing folder of that name is reused as it is.
             if (!Directory.Exists(newDirectory))

@@ -88,5 +88,21 @@ namespace BrateTro.WinLaunch.Tests
         {
             return (T) parent.Controls.Find(name, true).Single();
         }
+
+        /// <summary>
+        /// Answers the next modal box (a MessageBox) shown on this thread.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null) return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace BrateTro.WinLaunch.Tests
                 typeof(ToolStripItem).GetMethod("OnMouseUp", Private).Invoke(item, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
                 var itemMenu = (ContextMenuStrip) typeof(MenuUserControl).GetField("itemContextMenuStrip", Private).GetValue(button);
                 Assert.Equal(new[] { "Go To", "Delete" }, Texts(itemMenu.Items));
-                AnswerMessageBox(DialogResult.Yes);
+                Gui.AnswerMessageBox(DialogResult.Yes);
                 Item(itemMenu.Items, "Delete").PerformClick();
                 Assert.False(File.Exists(script));
                 Assert.DoesNotContain("run.sh", Texts(Items(button)));
@@ -155,19 +155,6 @@ namespace BrateTro.WinLaunch.Tests
                     if (!bar.IsDisposed) bar.Close();
                 }
             });
-        }
-
-        private static void AnswerMessageBox(DialogResult answer)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box == null) return;
-                timer.Dispose();
-                box.DialogResult = answer;
-            };
-            timer.Start();
         }
 
         private static void Until(Func<bool> condition)
