@@ -90,19 +90,33 @@ namespace BrateTro.WinLaunch.Tests
         }
 
         /// <summary>
-        /// Answers the next modal box (a MessageBox) shown on this thread.
+        /// Answers the next modal box (a MessageBox) shown on this thread, the newest modal form.
         /// </summary>
         public static void AnswerMessageBox(DialogResult answer)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (box == null) return;
                 timer.Dispose();
                 box.DialogResult = answer;
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Pumps this thread's messages until the condition holds, for at most ten seconds.
+        /// </summary>
+        public static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
         }
     }
 }

@@ -33,7 +33,7 @@ namespace BrateTro.WinLaunch.Tests
 
                 File.WriteAllText(Path.Combine(folder, "d.txt"), "");
                 Item(Items(button), "Refresh").PerformClick();
-                Until(() => Texts(Items(button)).Contains("d.txt"));
+                Gui.Until(() => Texts(Items(button)).Contains("d.txt"));
             });
         }
 
@@ -61,7 +61,7 @@ namespace BrateTro.WinLaunch.Tests
                 MenuUserControl button = LoadedButton(bar, folder);
                 ToolStripItem item = Item(Items(button), "run.sh");
                 item.PerformClick();
-                Until(() => File.Exists(started));
+                Gui.Until(() => File.Exists(started));
 
                 // A right click offers Go To and Delete; Delete asks first, answered Yes here.
                 typeof(ToolStripItem).GetMethod("OnMouseUp", Private).Invoke(item, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
@@ -88,7 +88,7 @@ namespace BrateTro.WinLaunch.Tests
                 var data = new DataObject(DataFormats.FileDrop, new[] { file });
                 typeof(MenuUserControl).GetMethod("IconPictureBox_DragDrop", Private)
                     .Invoke(button, new object[] { null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
-                Until(() => Texts(Items(button)).Contains("tool"));
+                Gui.Until(() => Texts(Items(button)).Contains("tool"));
                 Assert.True(File.Exists(Path.Combine(folder, "tool.lnk")));
             });
         }
@@ -100,7 +100,7 @@ namespace BrateTro.WinLaunch.Tests
             {
                 typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
                 FieldInfo barMenuField = typeof(BarForm).GetField("_barRightClickMenuUserControl", Private);
-                Until(() => barMenuField.GetValue(bar) != null);
+                Gui.Until(() => barMenuField.GetValue(bar) != null);
                 var barMenu = (MenuUserControl) barMenuField.GetValue(bar);
                 var clockMenu = (MenuUserControl) typeof(BarForm).GetField("_clockRightClickMenuUserControl", Private).GetValue(bar);
                 var buttons = (System.Collections.Generic.Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar);
@@ -134,7 +134,7 @@ namespace BrateTro.WinLaunch.Tests
             var button = new MenuUserControl("none,0", folder, 32, 1, 16, bar);
             bar.Controls.Add(button);
             new Thread(button.LoadMenu).Start();
-            Until(() => Items(button).Count > 0);
+            Gui.Until(() => Items(button).Count > 0);
             return button;
         }
 
@@ -155,17 +155,6 @@ namespace BrateTro.WinLaunch.Tests
                     if (!bar.IsDisposed) bar.Close();
                 }
             });
-        }
-
-        private static void Until(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         private static string NewFolder()
