@@ -61,5 +61,29 @@ namespace BrateTro.WinLaunch.Tests
             deactivate.Invoke(form, new object[] { form, System.EventArgs.Empty });
             Assert.True(form.IsDisposed);
         }
+
+        [Fact]
+        public void OpensUnderAnUndockedHorizontalBarAndAboveABarDockedAtTheBottom()
+        {
+            Gui.WithBar(bar =>
+            {
+                var size = LauncherConfig.Instance().ClipboardCleanerFormWindowPositionAndSize.Size;
+                var open = typeof(BarForm).GetMethod("ClipBoardCleanerPictureButton_OnClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                var cleaner = typeof(BarForm).GetField("_clipboardCleanerForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                bar.Location = new System.Drawing.Point(600, 100);
+
+                open.Invoke(bar, new object[] { bar, System.EventArgs.Empty });
+                var form = (Form) cleaner.GetValue(bar);
+                Assert.Equal(new System.Drawing.Point(bar.Right - size.Width, bar.Bottom), form.Location);
+                form.Close();
+
+                bar.AppBarDockStyle = AppBarDockStyle.ScreenBottom;
+                open.Invoke(bar, new object[] { bar, System.EventArgs.Empty });
+                form = (Form) cleaner.GetValue(bar);
+                Assert.Equal(new System.Drawing.Point(bar.Right - size.Width, bar.Top - size.Height), form.Location);
+                form.Close();
+                bar.AppBarDockStyle = AppBarDockStyle.None;
+            });
+        }
     }
 }
