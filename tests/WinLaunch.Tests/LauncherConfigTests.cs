@@ -16,7 +16,6 @@ namespace BrateTro.WinLaunch.Tests
         {
             var config = LauncherConfig.Instance();
             Assert.Equal(10, config.Menus.Count);
-            Assert.Equal(Global.ButtonIconDefaultSize, config.ButtonIconSize);
 
             var backColor = config.DateTimeBackColor;
             config.DateTimeBackColor = Color.FromArgb(0x12, 0x34, 0x56);

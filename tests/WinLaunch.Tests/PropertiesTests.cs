@@ -30,7 +30,7 @@ namespace BrateTro.WinLaunch.Tests
             {
                 WithBar(bar =>
                 {
-                    typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { 32 });
+                    typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
                     Until(() => (bool) typeof(BarForm).GetField("_initComplete", Private).GetValue(bar));
                     using (var properties = new LauncherProperties(bar))
                     {
@@ -161,7 +161,7 @@ namespace BrateTro.WinLaunch.Tests
             {
                 WithBar(bar =>
                 {
-                    typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { 32 });
+                    typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
                     var buttons = (Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar);
                     Until(() => (bool) typeof(BarForm).GetField("_initComplete", Private).GetValue(bar));
                     List<Menu> before = LauncherConfig.Instance().Menus;
