@@ -15,17 +15,12 @@ namespace BrateTro.WinLaunch.Tests
         private static readonly Exception Crash =
             new InvalidOperationException("outer", new FormatException("innermost cause"));
 
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T) form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void ShowsTheCrashReadOnly()
         {
             using (var form = new ExceptionReportingForm(Crash))
             {
-                var description = Find<TextBox>(form, "descriptionTextBox");
+                var description = Gui.Get<TextBox>(form, "descriptionTextBox");
                 Assert.True(description.ReadOnly);
                 Assert.Equal(ExceptionHelper.GetExceptionDescription("Application Crash", Crash), description.Text);
                 Assert.Contains("Message = [innermost cause]", description.Text);
@@ -59,8 +54,8 @@ namespace BrateTro.WinLaunch.Tests
                 using (var form = new ExceptionReportingForm(Crash))
                 {
                     form.Show();
-                    Find<Button>(form, "sendReportButton").PerformClick();
-                    Assert.StartsWith("The report could not be sent", Find<Label>(form, "statusLabel").Text);
+                    Gui.Get<Button>(form, "sendReportButton").PerformClick();
+                    Assert.StartsWith("The report could not be sent", Gui.Get<Label>(form, "statusLabel").Text);
                 }
             }
             finally
