@@ -1008,6 +1008,8 @@ namespace BrateTro.WinLaunch.Forms
 
     internal void UpdateQuickButtons()
     {
+      // Mended: the bar is sized as in UpdateClock, so shown buttons get their room.
+      SetFormDimensions();
       PositionDateTimeContainerAndQuickLaunchButtons();
     }
 

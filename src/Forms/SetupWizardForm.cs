@@ -258,6 +258,8 @@ namespace BrateTro.WinLaunch.Forms
             listView.Items.Clear();
             largeImageList.Images.Clear();
             smallImageList.Images.Clear();
+            // Mended: a missing folder or empty path lists no files instead of throwing.
+            if (!Directory.Exists(directory)) return;
             var dir = new DirectoryInfo(directory);
             var fileList = new List<FileInfo>();
             if (shortcutsOnly)

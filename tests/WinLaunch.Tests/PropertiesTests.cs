@@ -44,6 +44,7 @@ namespace BrateTro.WinLaunch.Tests
                 File.WriteAllText(LauncherConfig.ConfigFile, saved);
                 var config = LauncherConfig.Instance();
                 config.StretchBarWhenDocked = config.ThickBorder = config.ShowClock = config.ShowTimerButton = false;
+                config.ShowClipboardCleanerButton = config.ShowCalendarButton = config.ShowEncryptorPadButton = false;
                 config.InvisibleBar = config.PassiveTransparency = config.BarBackColorSpecified = false;
                 config.DateTimeBold = config.DateTimeItalic = config.DateTimeBackColorSpecified = false;
                 config.Format = DateTimeFormat.DefaultFormat;
@@ -103,6 +104,26 @@ namespace BrateTro.WinLaunch.Tests
                 foreach (var saved in new[] { "ThickBorder", "ShowClock", "ShowTimerButton", "PassiveTransparency", "BarBackColorSpecified", "InvisibleBar", "StretchBarWhenDocked" })
                     Assert.True(Saved(saved, "true"), saved);
                 Assert.True(Saved("PassiveTransparencyPercent", "40"));
+            });
+        }
+
+        [Fact]
+        public void TickingAQuickLaunchButtonMakesRoomForItBesideTheMenuButtons()
+        {
+            WithProperties((bar, properties) =>
+            {
+                Func<int> length = () => bar.BarOrientation == BarOrientation.Horizontal ? bar.Width : bar.Height;
+                int before = length();
+                Get<CheckBox>(properties, "showCalendarButtonCheckBox").Checked = true;
+                Assert.True(length() > before);
+                foreach (var box in new[] { "showClipboardCleanerButtonCheckBox", "showTimerButtonCheckBox", "showEncryptorPadButtonCheckBox" })
+                    Get<CheckBox>(properties, box).Checked = true;
+
+                var menuButtons = ((Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar)).Values;
+                List<PictureButton> quickButtons = bar.GetVisibleButtons();
+                Assert.Equal(4, quickButtons.Count);
+                foreach (PictureButton quick in quickButtons)
+                    Assert.DoesNotContain(menuButtons, menu => menu.Bounds.IntersectsWith(quick.Bounds));
             });
         }
 

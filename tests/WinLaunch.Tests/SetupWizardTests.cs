@@ -7,6 +7,7 @@ using BrateTro.WinLaunch.Classes;
 using BrateTro.WinLaunch.Controls;
 using BrateTro.WinLaunch.Forms;
 using Xunit;
+using Menu = BrateTro.WinLaunch.Classes.Menu;
 using static BrateTro.WinLaunch.Tests.Gui;
 
 namespace BrateTro.WinLaunch.Tests
@@ -42,6 +43,31 @@ namespace BrateTro.WinLaunch.Tests
                         wizard.Show();
                         test(wizard, source);
                     }
+                });
+            }
+            finally
+            {
+                LauncherConfig.Instance().Menus = menus;
+                LauncherConfig.Save();
+            }
+        }
+
+        [Fact]
+        public void AMenuWhoseFolderIsMissingListsNoShortcuts()
+        {
+            var menus = LauncherConfig.Instance().Menus;
+            string icon = menus[0].ButtonIcon;
+            LauncherConfig.Instance().Menus = new[] { new Menu(Path.Combine(Folders.MyDocumentsFolder, "missing"), icon, 32), new Menu("", icon, 32) }.Concat(menus).ToList();
+            try
+            {
+                WithWizard((wizard, source) =>
+                {
+                    var setup = Get<ButtonSetupControl>(wizard, "buttonSetupControl");
+                    Assert.Equal(0, setup.SelectedIndex);
+                    Assert.Empty(Get<ListView>(wizard, "winLaunchListView").Items);
+                    Get<ListView>(setup, "buttonsListView").Items[1].Selected = true;
+                    Assert.Equal(1, setup.SelectedIndex);
+                    Assert.Empty(Get<ListView>(wizard, "winLaunchListView").Items);
                 });
             }
             finally
