@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using BrateTro.WinLaunch.Classes;
+using BrateTro.WinLaunch.Controls;
 using BrateTro.WinLaunch.Forms;
 using Xunit;
 
@@ -53,6 +57,18 @@ namespace BrateTro.WinLaunch.Tests
                     test(bar);
                 }
             });
+        }
+
+        /// <summary>
+        /// Calls what BarForm_Load guards (Init at the configured icon size) and pumps until the
+        /// menus are loaded; gives the bar's menu buttons by index.
+        /// </summary>
+        internal static Dictionary<int, MenuUserControl> LoadMenus(BarForm bar)
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
+            Until(() => (bool) typeof(BarForm).GetField("_initComplete", Private).GetValue(bar));
+            return (Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar);
         }
 
         /// <summary>

@@ -98,12 +98,9 @@ namespace BrateTro.WinLaunch.Tests
         {
             OnGuiThread(bar =>
             {
-                typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
-                FieldInfo barMenuField = typeof(BarForm).GetField("_barRightClickMenuUserControl", Private);
-                Gui.Until(() => barMenuField.GetValue(bar) != null);
-                var barMenu = (MenuUserControl) barMenuField.GetValue(bar);
+                var buttons = Gui.LoadMenus(bar);
+                var barMenu = (MenuUserControl) typeof(BarForm).GetField("_barRightClickMenuUserControl", Private).GetValue(bar);
                 var clockMenu = (MenuUserControl) typeof(BarForm).GetField("_clockRightClickMenuUserControl", Private).GetValue(bar);
-                var buttons = (System.Collections.Generic.Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar);
                 Assert.Equal(Texts(Items(barMenu)), Texts(Items(clockMenu)));
                 var winLaunch = (ToolStripMenuItem) Items(buttons[0]).Cast<ToolStripItem>().Last();
                 Assert.Equal("WinLaunch", winLaunch.Text);

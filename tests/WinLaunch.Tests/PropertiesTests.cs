@@ -19,25 +19,16 @@ namespace BrateTro.WinLaunch.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
-        /// A bar with its menus loaded (what BarForm_Load guards) and its Properties window open;
-        /// the config is put back afterwards.
+        /// A bar with its menus loaded (what BarForm_Load guards), given with its menu buttons by
+        /// index; the config is put back afterwards.
         /// </summary>
-        private static void WithProperties(Action<BarForm, LauncherProperties> test)
+        private static void WithLoadedBar(Action<BarForm, Dictionary<int, MenuUserControl>> test)
         {
             LauncherConfig.Save();
             string saved = File.ReadAllText(LauncherConfig.ConfigFile);
             try
             {
-                WithBar(bar =>
-                {
-                    typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
-                    Until(() => (bool) typeof(BarForm).GetField("_initComplete", Private).GetValue(bar));
-                    using (var properties = new LauncherProperties(bar))
-                    {
-                        properties.Show();
-                        test(bar, properties);
-                    }
-                });
+                WithBar(bar => test(bar, LoadMenus(bar)));
             }
             finally
             {
@@ -51,6 +42,21 @@ namespace BrateTro.WinLaunch.Tests
                 config.EncryptorPadDataLocation = null;
                 config.Menus = new XmlConfig().Menus;
             }
+        }
+
+        /// <summary>
+        /// A loaded bar (WithLoadedBar) with its Properties window open.
+        /// </summary>
+        private static void WithProperties(Action<BarForm, LauncherProperties> test)
+        {
+            WithLoadedBar((bar, buttons) =>
+            {
+                using (var properties = new LauncherProperties(bar))
+                {
+                    properties.Show();
+                    test(bar, properties);
+                }
+            });
         }
 
         /// <summary>
@@ -119,7 +125,7 @@ namespace BrateTro.WinLaunch.Tests
                 foreach (var box in new[] { "showClipboardCleanerButtonCheckBox", "showTimerButtonCheckBox", "showEncryptorPadButtonCheckBox" })
                     Get<CheckBox>(properties, box).Checked = true;
 
-                var menuButtons = ((Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar)).Values;
+                var menuButtons = bar.Controls.OfType<MenuUserControl>();
                 List<PictureButton> quickButtons = bar.GetVisibleButtons();
                 Assert.Equal(4, quickButtons.Count);
                 foreach (PictureButton quick in quickButtons)
@@ -176,50 +182,37 @@ namespace BrateTro.WinLaunch.Tests
         [Fact]
         public void ButtonsAreReorderedAndRemovedThenSaveAppliesThemAndCloseWithChangesAsks()
         {
-            LauncherConfig.Save();
-            string saved = File.ReadAllText(LauncherConfig.ConfigFile);
-            try
+            WithLoadedBar((bar, buttons) =>
             {
-                WithBar(bar =>
+                List<Menu> before = LauncherConfig.Instance().Menus;
+
+                using (new WhenShown<LauncherProperties>(properties =>
                 {
-                    typeof(BarForm).GetMethod("Init", Private).Invoke(bar, new object[] { LauncherConfig.Instance().ButtonIconSize });
-                    var buttons = (Dictionary<int, MenuUserControl>) typeof(BarForm).GetField("_menuUserControlDictionary", Private).GetValue(bar);
-                    Until(() => (bool) typeof(BarForm).GetField("_initComplete", Private).GetValue(bar));
-                    List<Menu> before = LauncherConfig.Instance().Menus;
+                    Get<TabControl>(properties, "tabControl").SelectedTab = Get<TabPage>(properties, "buttonsTabPage");
+                    var setup = Get<ButtonSetupControl>(properties, "buttonSetupControl");
+                    var list = Get<ListView>(setup, "buttonsListView");
+                    list.Items[0].Focused = true;
+                    Get<Button>(setup, "moveDownButton").PerformClick();
+                    Assert.Equal(before[0].MenuFolder, setup.MenuList[1].MenuFolder);
+                    list.Items[2].Focused = true;
+                    Get<Button>(setup, "moveUpButton").PerformClick();
+                    Assert.Equal(before[2].MenuFolder, setup.MenuList[1].MenuFolder);
+                    AnswerMessageBox(DialogResult.Yes);
+                    list.Items[9].Focused = true;
+                    Get<Button>(setup, "removeButton").PerformClick();
+                    Assert.Equal(9, setup.MenuList.Count);
 
-                    using (new WhenShown<LauncherProperties>(properties =>
-                    {
-                        Get<TabControl>(properties, "tabControl").SelectedTab = Get<TabPage>(properties, "buttonsTabPage");
-                        var setup = Get<ButtonSetupControl>(properties, "buttonSetupControl");
-                        var list = Get<ListView>(setup, "buttonsListView");
-                        list.Items[0].Focused = true;
-                        Get<Button>(setup, "moveDownButton").PerformClick();
-                        Assert.Equal(before[0].MenuFolder, setup.MenuList[1].MenuFolder);
-                        list.Items[2].Focused = true;
-                        Get<Button>(setup, "moveUpButton").PerformClick();
-                        Assert.Equal(before[2].MenuFolder, setup.MenuList[1].MenuFolder);
-                        AnswerMessageBox(DialogResult.Yes);
-                        list.Items[9].Focused = true;
-                        Get<Button>(setup, "removeButton").PerformClick();
-                        Assert.Equal(9, setup.MenuList.Count);
+                    AnswerMessageBox(DialogResult.No);
+                    Get<Button>(properties, "closeButton").PerformClick();
+                    Assert.True(properties.Visible);
+                    Get<Button>(properties, "saveButton").PerformClick();
+                }))
+                    bar.TsiProperties_Click(null, null);
 
-                        AnswerMessageBox(DialogResult.No);
-                        Get<Button>(properties, "closeButton").PerformClick();
-                        Assert.True(properties.Visible);
-                        Get<Button>(properties, "saveButton").PerformClick();
-                    }))
-                        bar.TsiProperties_Click(null, null);
-
-                    Until(() => buttons.Count == 9 && (bool) typeof(BarForm).GetField("_initComplete", Private).GetValue(bar));
-                    Assert.Equal(new[] { before[1], before[2], before[0] }.Select(m => m.MenuFolder), LauncherConfig.Instance().Menus.Take(3).Select(m => m.MenuFolder));
-                    Assert.Equal(9, new XmlConfig().Menus.Count);
-                });
-            }
-            finally
-            {
-                File.WriteAllText(LauncherConfig.ConfigFile, saved);
-                LauncherConfig.Instance().Menus = new XmlConfig().Menus;
-            }
+                Until(() => buttons.Count == 9);
+                Assert.Equal(new[] { before[1], before[2], before[0] }.Select(m => m.MenuFolder), LauncherConfig.Instance().Menus.Take(3).Select(m => m.MenuFolder));
+                Assert.Equal(9, new XmlConfig().Menus.Count);
+            });
         }
     }
 }

@@ -22,11 +22,13 @@ namespace BrateTro.WinLaunch.Tests
         }
 
         /// <summary>
-        /// A wizard over a source folder under the home folder, which is one of its roots.
+        /// A wizard over a source folder under the home folder, which is one of its roots, with
+        /// firstMenus put before the configured menus while it runs.
         /// </summary>
-        private static void WithWizard(Action<SetupWizardForm, string> test)
+        private static void WithWizard(Action<SetupWizardForm, string> test, params Menu[] firstMenus)
         {
             var menus = LauncherConfig.Instance().Menus;
+            LauncherConfig.Instance().Menus = firstMenus.Concat(menus).ToList();
             string source = Path.Combine(Folders.MyDocumentsFolder, "wizard-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Path.Combine(source, "Sub", "Deep"));
             File.WriteAllText(Path.Combine(source, "tool.sh"), "");
@@ -55,26 +57,16 @@ namespace BrateTro.WinLaunch.Tests
         [Fact]
         public void AMenuWhoseFolderIsMissingListsNoShortcuts()
         {
-            var menus = LauncherConfig.Instance().Menus;
-            string icon = menus[0].ButtonIcon;
-            LauncherConfig.Instance().Menus = new[] { new Menu(Path.Combine(Folders.MyDocumentsFolder, "missing"), icon, 32), new Menu("", icon, 32) }.Concat(menus).ToList();
-            try
+            string icon = LauncherConfig.Instance().Menus[0].ButtonIcon;
+            WithWizard((wizard, source) =>
             {
-                WithWizard((wizard, source) =>
-                {
-                    var setup = Get<ButtonSetupControl>(wizard, "buttonSetupControl");
-                    Assert.Equal(0, setup.SelectedIndex);
-                    Assert.Empty(Get<ListView>(wizard, "winLaunchListView").Items);
-                    Get<ListView>(setup, "buttonsListView").Items[1].Selected = true;
-                    Assert.Equal(1, setup.SelectedIndex);
-                    Assert.Empty(Get<ListView>(wizard, "winLaunchListView").Items);
-                });
-            }
-            finally
-            {
-                LauncherConfig.Instance().Menus = menus;
-                LauncherConfig.Save();
-            }
+                var setup = Get<ButtonSetupControl>(wizard, "buttonSetupControl");
+                Assert.Equal(0, setup.SelectedIndex);
+                Assert.Empty(Get<ListView>(wizard, "winLaunchListView").Items);
+                Get<ListView>(setup, "buttonsListView").Items[1].Selected = true;
+                Assert.Equal(1, setup.SelectedIndex);
+                Assert.Empty(Get<ListView>(wizard, "winLaunchListView").Items);
+            }, new Menu(Path.Combine(Folders.MyDocumentsFolder, "missing"), icon, 32), new Menu("", icon, 32));
         }
 
         private static TreeNode Node(SetupWizardForm wizard, string directory)
