@@ -27,17 +27,14 @@ namespace BrateTro.WinLaunch.Classes
                 ms.Close();
                 cs.Close();
             }
-            var sb = new StringBuilder();
-            for (int i = 0; i < output.Length; i++)
-            {
-                if (output[i] > 0) sb.Append((char)output[i]);
-            }
-            return sb.ToString();
+            // UTF-8 never puts a zero byte inside a character, so dropping the zero padding as
+            // before leaves the text whole; ASCII data reads as it always has.
+            return Encoding.UTF8.GetString(output).Replace("\0", "");
         }
 
         public string Encrypt(string source)
         {
-            byte[] output = Encoding.ASCII.GetBytes(source.ToCharArray());
+            byte[] output = Encoding.UTF8.GetBytes(source.ToCharArray());
             byte[] outputArray;
             var ms = new MemoryStream();
             var rm = new RijndaelManaged();

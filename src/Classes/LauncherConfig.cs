@@ -257,7 +257,7 @@ namespace BrateTro.WinLaunch.Classes
                                  "View monitoring and troubleshooting messages from windows and other programs.");
                     InitShortcut(path, "Task Manager.lnk",
                                  @"%SystemRoot%\System32\taskmgr.exe", string.Empty,
-                                 @"%SystemRoot%\system32", @"%SystemRoot%\taskmgr.exe, 0", string.Empty);
+                                 @"%SystemRoot%\system32", @"%SystemRoot%\system32\taskmgr.exe, 0", string.Empty);
                     NativeMethods.CreateControlPanelShortcut(BarForm.Hwnd, path);
                     NativeMethods.CreatePrintersShortcut(BarForm.Hwnd, path);
                     break;

@@ -257,6 +257,7 @@ namespace BrateTro.WinLaunch.Classes
 
                 // split icons
                 splitIcons = IconExtractor.SplitIcon(icon);
+                icon.Dispose();
             }
             catch (Exception ex)
             {
@@ -272,8 +273,8 @@ namespace BrateTro.WinLaunch.Classes
                 return iconLocation != ErrorIcon ? GetIconExtract(ErrorIcon, size, throwOnError) : null; // prevent recursive loop
             }
 
-            // build a dictionary of icons
-            var d = splitIcons.ToDictionary(splitIcon => string.Format("{0}.{1}", splitIcon.Width, IconExtractor.GetIconBitDepth(splitIcon)));
+            // build a dictionary of icons; of two images with the same width and depth the first is kept
+            var d = splitIcons.GroupBy(splitIcon => string.Format("{0}.{1}", splitIcon.Width, IconExtractor.GetIconBitDepth(splitIcon))).ToDictionary(g => g.Key, g => g.First());
 
             var bestBitKey = HighestBitKeyForSize(d, size);
 
@@ -303,6 +304,7 @@ namespace BrateTro.WinLaunch.Classes
             }
 
             bestbitmap = ToSize(bestbitmap, size);
+            foreach (var splitIcon in splitIcons) splitIcon.Dispose();
 
             return bestbitmap;
         }
@@ -321,11 +323,10 @@ namespace BrateTro.WinLaunch.Classes
             {
                 // this is currently MS bug 509226 (as of 05/08/15)
                 // workaround is listed on this thread: http://connect.microsoft.com/VisualStudio/feedback/details/509226/
-                using (var memStream = new MemoryStream())
-                {
-                    icon.Save(memStream);
-                    return (Bitmap)Image.FromStream(memStream);
-                }
+                // The stream stays open, as GDI+ reads a bitmap's source stream while the bitmap lives.
+                var memStream = new MemoryStream();
+                icon.Save(memStream);
+                return (Bitmap)Image.FromStream(memStream);
             }
         }
 
@@ -355,6 +356,8 @@ namespace BrateTro.WinLaunch.Classes
             graphics.DrawImage(image, rect);
             var convertedImage = new MemoryStream();
             bitmap.Save(convertedImage, format);
+            graphics.Dispose();
+            bitmap.Dispose();
             return convertedImage;
         }
 

@@ -87,19 +87,16 @@ namespace BrateTro.WinLaunch.Classes
                 // The stored name is lower-cased, so callers comparing against FileName must
                 // compare lower-case text.
                 name = name.ToLower();
-                // TrimEnd strips any trailing run of the extension's characters, not the exact
-                // suffix. With ext "log", "catalog.log" becomes "cata", because the final "a" of
-                // "cat" is not in the set but "log" after it is.
+                // Only the exact "." + extension suffix is cut, so "catalog.log" keeps "catalog".
                 if (name.EndsWith("." + _optionExt))
-                    name = name.TrimEnd(_optionExt.ToCharArray()).TrimEnd('.');
-                // The date placeholder is added when it is missing or sits at index 0. A name that
-                // starts with "<datestring/>" therefore gets a second one appended.
-                if (name.IndexOf("<datestring/>", StringComparison.Ordinal) < 1)
+                    name = name.Substring(0, name.Length - _optionExt.Length - 1);
+                // The date placeholder is added only when it is missing.
+                if (name.IndexOf("<datestring/>", StringComparison.Ordinal) < 0)
                     name = name + "_<datestring/>";
-                // A name counts as rooted only if ":\" or "\\" appears after position 0. Relative
-                // names, and UNC paths that start with "\\", both get the fixed c:\logfiles\
-                // prefix.
-                if (name.IndexOf(":\\", StringComparison.Ordinal) <= 0 && name.IndexOf("\\\\", StringComparison.Ordinal) <= 0) name = "c:\\logfiles\\" + name;
+                // A name counts as rooted if ":\" appears after position 0 or "\\" appears anywhere,
+                // so UNC paths that start with "\\" are kept. Relative names get the fixed
+                // c:\logfiles\ prefix.
+                if (name.IndexOf(":\\", StringComparison.Ordinal) <= 0 && name.IndexOf("\\\\", StringComparison.Ordinal) < 0) name = "c:\\logfiles\\" + name;
                 // When the extension is empty, EndsWith("") is true, so nothing is appended.
                 if (!name.EndsWith(_optionExt) && _optionExt.Length > 0)
                     name = name + "." + _optionExt;
@@ -208,9 +205,13 @@ namespace BrateTro.WinLaunch.Classes
                 try
                 {
                     // When the file is not kept open, Close runs a second time here after the one
-                    // inside the lock. Close on an already closed StreamWriter does not throw.
-                    if (!_optionKeepOpen)
-                        Close();
+                    // inside the lock. Close on an already closed StreamWriter does not throw. It
+                    // takes the lock too, so it cannot close another thread's freshly opened stream.
+                    lock (_lockObject)
+                    {
+                        if (!_optionKeepOpen)
+                            Close();
+                    }
                 }
                 catch (Exception)
                 {
@@ -223,7 +224,9 @@ namespace BrateTro.WinLaunch.Classes
         void Close()
         {
             _lastOpenFileName = "";
-            _fileStream.Close();
+            // Null until the first Open succeeds, so a failed first Open keeps its own exception.
+            if (_fileStream != null)
+                _fileStream.Close();
         }
 
         public static bool HasAppConfig(string appConfigKey)
@@ -644,9 +647,9 @@ namespace BrateTro.WinLaunch.Classes
         {
             string retVal;
             var postBytes = GetWebBytes(url, postData, client, contentType, webHeaderCollection);
-            // The response is decoded as ASCII, so bytes above 127 become '?'.
+            // The response is decoded as UTF-8, which reads ASCII replies the same.
             retVal = postBytes != null
-                          ? System.Text.Encoding.ASCII.GetString(postBytes)
+                          ? System.Text.Encoding.UTF8.GetString(postBytes)
                           : "";
             return retVal;
         }
@@ -666,9 +669,9 @@ namespace BrateTro.WinLaunch.Classes
             // Post data is ASCII-encoded. Non-ASCII characters become '?' and must be URL-encoded
             // by the caller. Null data sends an empty body.
             var arr = postData != null ? System.Text.Encoding.ASCII.GetBytes(postData) : new byte[0];
-            // Headers.Add works on the caller's client, so headers pile up if the same WebClient
-            // is reused.
-            client.Headers.Add("Content-Type", contentType);
+            // Headers work on the caller's client: the content type is replaced, but the extra
+            // headers pile up if the same WebClient is reused.
+            client.Headers.Set("Content-Type", contentType);
             if (webHeaderCollection != null)
                 client.Headers.Add(webHeaderCollection);
             return client.UploadData(url, "POST", arr);

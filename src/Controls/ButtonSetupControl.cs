@@ -133,6 +133,7 @@ namespace BrateTro.WinLaunch.Controls
                 lv.RedrawItems(lvItem.Index, lvItem.Index, false);
                 OnButtonSetupChanged();
             }
+            myForm.Dispose();
         }
 
         private void NewButton_Click(object sender, EventArgs e)
@@ -148,8 +149,9 @@ namespace BrateTro.WinLaunch.Controls
                     folder += @"\";
                 var lvItem = new ListViewItem(new[] { "", myForm.Menu.ItemIconSize.ToString(), folder, myForm.Menu.ButtonIcon }, buttonIconsImageList.Images.Count - 1) { Tag = myForm.Menu };
                 buttonsListView.Items.Add(lvItem);
+                OnButtonSetupChanged();
             }
-            OnButtonSetupChanged();
+            myForm.Dispose();
         }
 
         private void RemoveButton_Click(object sender, EventArgs e)
@@ -262,9 +264,9 @@ Note: No files or folders are removed by this operation.", @"Remove?", MessageBo
 
         public ListViewItem DirectoryIsMapped(string directory)
         {
-            // SingleOrDefault throws if more than one row maps the directory. AddMenu keeps
-            // folders unique.
-            return buttonsListView.Items.Cast<ListViewItem>().SingleOrDefault(l => Utils.DirectoriesAreEqual(directory, ((Menu) l.Tag).MenuFolder));
+            // The first row that maps the directory; the New button does not keep folders unique,
+            // so there may be more than one.
+            return buttonsListView.Items.Cast<ListViewItem>().FirstOrDefault(l => Utils.DirectoriesAreEqual(directory, ((Menu) l.Tag).MenuFolder));
         }
 
         public void UpdateSelectedButtonIcon(string filePath)

@@ -141,8 +141,9 @@ namespace BrateTro.WinLaunch.Controls
 		private void PictureBox_MouseDown(object sender, MouseEventArgs e)
 		{
 			OnMouseDown(e);
-			// Timing starts after the parent has been told of the press.
-			_stopwatch.Start();
+			// Timing starts from zero after the parent has been told of the press, so a press
+			// released off the button leaves no time behind.
+			_stopwatch.Restart();
 		}
 
 		private void PictureBox_MouseMove(object sender, MouseEventArgs e)

@@ -12,7 +12,7 @@ namespace BrateTro.WinLaunch.Dialogs
 		/// Ordinal 62 is the shell's icon picker, imported by number rather than by name.
 		/// </summary>
 		[DllImport("shell32.dll", CharSet = CharSet.Auto, SetLastError = true, EntryPoint = "#62")]
-		static extern bool SHPickIconDialog(IntPtr hWnd, StringBuilder pszFilename, int cchFilenameMax, out int pnIconIndex);
+		static extern bool SHPickIconDialog(IntPtr hWnd, StringBuilder pszFilename, int cchFilenameMax, ref int pnIconIndex);
 
 		private string _Filename;
 		[DefaultValue(null)]
@@ -49,8 +49,9 @@ namespace BrateTro.WinLaunch.Dialogs
 			// The buffer holds 260 characters; a null Filename starts the dialog with an empty
 			// path.
 			StringBuilder filename = new StringBuilder(_Filename, MaxPath);
-			int iconIndex;
-			bool result = SHPickIconDialog(hwndOwner, filename, MaxPath, out iconIndex);
+			// The index goes in too, so the dialog opens on the icon IconIndex names.
+			int iconIndex = _IconIndex;
+			bool result = SHPickIconDialog(hwndOwner, filename, MaxPath, ref iconIndex);
 			if (result)
 			{
 				// The shell may return paths with environment variables, which are expanded here;

@@ -105,7 +105,9 @@ namespace BrateTro.WinLaunch.Forms
       }
 
       // Set first, because PositionDateTimeContainerAndQuickLaunchButtons returns early while the
-      // flag is false.
+      // flag is false. Its old value tells a rerun (refresh), whose mouse handlers are already
+      // subscribed.
+      var rerun = _initComplete;
       _initComplete = true;
 
       PositionDateTimeContainerAndQuickLaunchButtons();
@@ -116,6 +118,9 @@ namespace BrateTro.WinLaunch.Forms
         clipBoardCleanerPictureButton, timerPictureButton, encryptorPadPictureButton,
         calendarPictureButton
       };
+
+      if (rerun)
+        return;
 
       // Child controls forward their mouse events to the same Container_ handlers as the form
       // surface.
@@ -144,6 +149,9 @@ namespace BrateTro.WinLaunch.Forms
       // The negative indexes keep these two menus apart from the configured ones, keyed
       // 0..MenuCount-1. Zero size means they take no room; they are only moved to a click point to
       // open their menu.
+      // A rerun replaces the two menus, so the old ones are released first.
+      _barRightClickMenuUserControl?.Dispose();
+      _clockRightClickMenuUserControl?.Dispose();
       _barRightClickMenuUserControl = new MenuUserControl(null, null, 0, -1, 16, this);
       _clockRightClickMenuUserControl = new MenuUserControl(null, null, 0, -2, 16, this);
       _barRightClickMenuUserControl.Size = new Size(0, 0);
@@ -796,10 +804,12 @@ namespace BrateTro.WinLaunch.Forms
 
     private void RemoveMenuItems()
     {
-      // Controls are removed and the dictionary cleared so Init can add the same index keys again.
+      // Controls are removed, released and the dictionary cleared so Init can add the same index
+      // keys again.
       foreach (var menu in _menuUserControlDictionary)
       {
         Controls.Remove(menu.Value);
+        menu.Value.Dispose();
       }
       _menuUserControlDictionary.Clear();
     }
@@ -997,7 +1007,10 @@ namespace BrateTro.WinLaunch.Forms
       SetFormDimensions();
 
       if (Redocking)
+      {
         this.AppBarDockStyle = AppBarDockStyle;
+        Redocking = false;
+      }
     }
 
     internal void UpdateClock()

@@ -71,7 +71,8 @@ namespace BrateTro.WinLaunch.Forms
                 if (_appBarDockStyle == value) return; // already set
 
                 var undocking = false;
-                if (_appBarDockStyle == AppBarDockStyle.None)
+                // A redock passes through None, so its return to an edge keeps the undocked spot.
+                if (_appBarDockStyle == AppBarDockStyle.None && !_redocking)
                 {
                     // The point stores Top in X and Left in Y. The restore on undock reads them
                     // back the same crossed way, so both places must change together.

@@ -473,7 +473,7 @@ namespace BrateTro.WinLaunch.Forms
 
 	    void AddFonts()
 		{
-            var ifc = new System.Drawing.Text.InstalledFontCollection();
+            using (var ifc = new System.Drawing.Text.InstalledFontCollection())
             foreach (var ff in ifc.Families)
             {
 				// new Font(ff, 14.25F) asks for the Regular style, and a family without it throws
@@ -512,6 +512,9 @@ namespace BrateTro.WinLaunch.Forms
             LauncherConfig.Instance().LauncherPropertiesWindowPositionAndSize.Save(this);
             // write config
             LauncherConfig.Save();
+            // The font list's fonts are released with the window.
+            foreach (ListViewItem item in fontsListView.Items)
+                item.Font.Dispose();
 		}
 
 		private void SaveButton_Click(object sender, EventArgs e)

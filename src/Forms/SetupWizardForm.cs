@@ -262,12 +262,20 @@ namespace BrateTro.WinLaunch.Forms
             if (!Directory.Exists(directory)) return;
             var dir = new DirectoryInfo(directory);
             var fileList = new List<FileInfo>();
-            if (shortcutsOnly)
+            try
             {
-                fileList.AddRange(dir.GetFiles("*.lnk"));
-                fileList.AddRange(dir.GetFiles("*.url"));
+                if (shortcutsOnly)
+                {
+                    fileList.AddRange(dir.GetFiles("*.lnk"));
+                    fileList.AddRange(dir.GetFiles("*.url"));
+                }
+                else fileList.AddRange(dir.GetFiles());
             }
-            else fileList.AddRange(dir.GetFiles());
+            catch (UnauthorizedAccessException)
+            {
+                // As in TraverseDirectory, a folder that cannot be read shows no files.
+                return;
+            }
             // Only the shortcut list is sorted and only the full list is filtered.
             if (shortcutsOnly) fileList.Sort(new FileInfoComparer());
             string ignoreFiles = LauncherConfig.Instance().SetupWizardFileIgnore.ToLower();
@@ -275,7 +283,8 @@ namespace BrateTro.WinLaunch.Forms
             {
                 // This is a substring search in the lower-cased ignore string, so an extension
                 // also matches when it is only part of a longer entry.
-                if (!shortcutsOnly && ignoreFiles.IndexOf(file.Extension.ToLower()) > -1) continue;
+                // A file with no extension is never ignored.
+                if (!shortcutsOnly && file.Extension.Length > 0 && ignoreFiles.IndexOf(file.Extension.ToLower()) > -1) continue;
                 string fullPath = Path.Combine(directory, file.Name);
                 largeImageList.Images.Add(MenuItemIconExtractor.QuickIcon(fullPath, 32));
                 smallImageList.Images.Add(MenuItemIconExtractor.QuickIcon(fullPath, 16));

@@ -7,7 +7,7 @@
  * - SHAppBarMessage: ABM_NEW, ABM_REMOVE, ABM_QUERYPOS and ABM_SETPOS. The registered bars are
  *   kept; as there is no shell desktop to reserve, the asked rectangle is left as it is.
  * - PickIconDlg, the shell's icon picker (ordinal 62): answers like a user who accepts the icon
- *   it was opened on: TRUE, the file name it was given, index 0.
+ *   it was opened on: TRUE, the file name and the icon index it was given.
  */
 #include <stdint.h>
 #include <stdlib.h>
@@ -138,6 +138,6 @@ int PickIconDlg(void *owner, char *file_name, int file_name_max, int *icon_index
     (void)owner;
     (void)file_name;
     (void)file_name_max;
-    *icon_index = 0;
+    (void)icon_index;
     return 1;
 }

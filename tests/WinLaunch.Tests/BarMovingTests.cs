@@ -55,6 +55,27 @@ namespace BrateTro.WinLaunch.Tests
         }
 
         [Fact]
+        public void ARefreshedBarEndsEachDragOnce()
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            Gui.WithBar(bar =>
+            {
+                Gui.LoadMenus(bar);
+                var rightClickMenu = typeof(BarForm).GetField("_barRightClickMenuUserControl", Private);
+                var before = rightClickMenu.GetValue(bar);
+                bar.TsiRefreshAll_Click(null, null);
+                Gui.Until(() => rightClickMenu.GetValue(bar) != before);
+                var moves = 0;
+                typeof(BaseMovableForm).GetEvent("EndMove", Private).GetAddMethod(true)
+                    .Invoke(bar, new object[] { new MouseEventHandler((s, e) => moves++) });
+
+                typeof(Control).GetMethod("OnMouseUp", Private).Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+
+                Assert.Equal(1, moves);
+            });
+        }
+
+        [Fact]
         public void ABarFoundOffScreenComesBackToTheMiddleOfThePrimaryScreen()
         {
             StartAt(-5000, 100, BarOrientation.Horizontal);

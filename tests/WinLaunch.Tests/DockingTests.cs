@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using BrateTro.WinLaunch.Classes;
 using BrateTro.WinLaunch.Forms;
@@ -38,6 +39,27 @@ namespace BrateTro.WinLaunch.Tests
 
                 Assert.Equal(new Rectangle(new Point(40, 50), size), bar.Bounds);
                 Assert.False(bar.IsAppBarRegistered());
+            });
+        }
+
+        /// <summary>
+        /// A redock after the working area changes, and a border change while docked, each pass
+        /// through None and dock again; neither may lose the place the bar is undocked to.
+        /// </summary>
+        [Fact]
+        public void UndockingAfterABorderChangeAndARedockPutsTheBarBack()
+        {
+            Gui.WithBar(bar =>
+            {
+                bar.Location = new Point(40, 50);
+                bar.AppBarDockStyle = AppBarDockStyle.ScreenTop;
+
+                typeof(BaseDockableForm).GetMethod("DoRedock", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, null);
+                bar.UpdateBorder();
+                Assert.Equal(AppBarDockStyle.ScreenTop, bar.AppBarDockStyle);
+                bar.AppBarDockStyle = AppBarDockStyle.None;
+
+                Assert.Equal(new Point(40, 50), bar.Location);
             });
         }
 

@@ -69,6 +69,27 @@ namespace BrateTro.WinLaunch.Tests
             }, new Menu(Path.Combine(Folders.MyDocumentsFolder, "missing"), icon, 32), new Menu("", icon, 32));
         }
 
+        [Fact]
+        public void UsingAFolderThatTwoMenusMapSelectsTheFirstOfThem()
+        {
+            string icon = LauncherConfig.Instance().Menus[0].ButtonIcon;
+            string home = Folders.MyDocumentsFolder;
+            WithWizard((wizard, source) =>
+            {
+                var setup = Get<ButtonSetupControl>(wizard, "buttonSetupControl");
+                var rows = Get<ListView>(setup, "buttonsListView");
+                int count = rows.Items.Count;
+                rows.Items[0].Selected = false;
+                Get<TreeView>(wizard, "treeView").SelectedNode = Node(wizard, home);
+
+                Get<Button>(wizard, "userFolderButton").PerformClick();
+
+                Assert.Equal(count, rows.Items.Count);
+                Assert.True(rows.Items[0].Selected);
+                Assert.False(rows.Items[1].Selected);
+            }, new Menu(home, icon, 32), new Menu(home, icon, 32));
+        }
+
         private static TreeNode Node(SetupWizardForm wizard, string directory)
         {
             return Get<TreeView>(wizard, "treeView").Nodes.Cast<TreeNode>()

@@ -1,4 +1,9 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using BrateTro.WinLaunch.Classes;
 using Xunit;
 
@@ -9,6 +14,7 @@ namespace BrateTro.WinLaunch.Tests
         [Theory]
         [InlineData("Launcher", "c:\\logfiles\\launcher_{0}.log")]
         [InlineData("D:\\Logs\\Service.log", "d:\\logs\\service_{0}.log")]
+        [InlineData("\\\\Server\\Logs\\Service", "\\\\server\\logs\\service_{0}.log")]
         public void LogFileNamesAreLowerCasedDatedAndRootedUnderLogfiles(string name, string expected)
         {
             var logFile = new LogFile(name);
@@ -25,6 +31,41 @@ namespace BrateTro.WinLaunch.Tests
             Assert.Equal("c:\\a\\", Utils.TerminateFolderPath("c:\\a"));
             Assert.True(Utils.DirectoriesAreEqual("C:\\X", "c:\\x\\"));
             Assert.Equal("ab.txt", Utils.StripNonFileNameChars("a/b.txt\0"));
+        }
+
+        /// <summary>
+        /// A server on this machine answers a form post with UTF-8 text, as a crash report is posted.
+        /// </summary>
+        [Fact]
+        public void APostsReplyIsReadAsUtf8()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var server = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream, Encoding.ASCII);
+                    int length = 0;
+                    for (string line; (line = reader.ReadLine()) != "";)
+                        if (line.StartsWith("Content-Length:")) length = int.Parse(line.Substring(15));
+                    reader.Read(new char[length], 0, length);
+                    var body = Encoding.UTF8.GetBytes("café ключ");
+                    var reply = Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n");
+                    stream.Write(reply, 0, reply.Length);
+                    stream.Write(body, 0, body.Length);
+                }
+            });
+            try
+            {
+                Assert.Equal("café ключ", Utils.GetHtml($"http://127.0.0.1:{((IPEndPoint) listener.LocalEndpoint).Port}/Feature.aspx", "t=a&me=b"));
+                server.Wait();
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         [Theory]
@@ -59,6 +100,7 @@ namespace BrateTro.WinLaunch.Tests
 
             Assert.DoesNotContain("secret", cipherText);
             Assert.Equal("{\\rtf1 secret note}", new CustomEncryption(encryption.Initializer()).Decrypt(cipherText));
+            Assert.Equal("café ☕ ключ", encryption.Decrypt(encryption.Encrypt("café ☕ ключ")));
             Assert.Throws<ArgumentException>(() => new CustomEncryption(key, new byte[8]));
         }
     }
