@@ -669,9 +669,9 @@ namespace BrateTro.WinLaunch.Classes
             // Post data is ASCII-encoded. Non-ASCII characters become '?' and must be URL-encoded
             // by the caller. Null data sends an empty body.
             var arr = postData != null ? System.Text.Encoding.ASCII.GetBytes(postData) : new byte[0];
-            // Headers work on the caller's client: the content type is replaced, but the extra
-            // headers pile up if the same WebClient is reused.
-            client.Headers.Set("Content-Type", contentType);
+            // Headers.Add works on the caller's client, so headers pile up if the same WebClient
+            // is reused.
+            client.Headers.Add("Content-Type", contentType);
             if (webHeaderCollection != null)
                 client.Headers.Add(webHeaderCollection);
             return client.UploadData(url, "POST", arr);
