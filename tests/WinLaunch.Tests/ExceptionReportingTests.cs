@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -36,17 +35,7 @@ namespace BrateTro.WinLaunch.Tests
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            var requestLine = Task.Run(() =>
-            {
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
-                {
-                    var line = new StreamReader(stream).ReadLine();
-                    var reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\n\r\n");
-                    stream.Write(reply, 0, reply.Length);
-                    return line;
-                }
-            });
+            var requestLine = Gui.AnswerOnce(listener, System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\n\r\n"));
             var proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy(IPAddress.Loopback.ToString(), ((IPEndPoint) listener.LocalEndpoint).Port);
             try

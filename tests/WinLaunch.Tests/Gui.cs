@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using BrateTro.WinLaunch.Classes;
 using BrateTro.WinLaunch.Controls;
@@ -119,6 +122,29 @@ namespace BrateTro.WinLaunch.Tests
                 box.DialogResult = answer;
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the first request on listener with reply once its headers and body are read;
+        /// gives the request line.
+        /// </summary>
+        public static Task<string> AnswerOnce(TcpListener listener, byte[] reply)
+        {
+            return Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream, System.Text.Encoding.ASCII);
+                    string requestLine = reader.ReadLine();
+                    int length = 0;
+                    for (string line; !string.IsNullOrEmpty(line = reader.ReadLine());)
+                        if (line.StartsWith("Content-Length:")) length = int.Parse(line.Substring(15));
+                    reader.Read(new char[length], 0, length);
+                    stream.Write(reply, 0, reply.Length);
+                    return requestLine;
+                }
+            });
         }
 
         /// <summary>

@@ -1,9 +1,8 @@
 using System;
-using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 using BrateTro.WinLaunch.Classes;
 using Xunit;
 
@@ -41,22 +40,9 @@ namespace BrateTro.WinLaunch.Tests
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            var server = Task.Run(() =>
-            {
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
-                {
-                    var reader = new StreamReader(stream, Encoding.ASCII);
-                    int length = 0;
-                    for (string line; (line = reader.ReadLine()) != "";)
-                        if (line.StartsWith("Content-Length:")) length = int.Parse(line.Substring(15));
-                    reader.Read(new char[length], 0, length);
-                    var body = Encoding.UTF8.GetBytes("café ключ");
-                    var reply = Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n");
-                    stream.Write(reply, 0, reply.Length);
-                    stream.Write(body, 0, body.Length);
-                }
-            });
+            var body = Encoding.UTF8.GetBytes("café ключ");
+            var head = Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n");
+            var server = Gui.AnswerOnce(listener, head.Concat(body).ToArray());
             try
             {
                 Assert.Equal("café ключ", Utils.GetHtml($"http://127.0.0.1:{((IPEndPoint) listener.LocalEndpoint).Port}/Feature.aspx", "t=a&me=b"));
