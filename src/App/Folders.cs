@@ -86,10 +86,10 @@ namespace BrateTro.WinLaunch.App
             var logFile = new LogFile(Files.ExceptionLog);
             logFile.Write(description);
 
-            var firstException = exception.GetBaseException().GetType().ToString();
+            var baseExceptionType = exception.GetBaseException().GetType().ToString();
             var message = exception.GetBaseException().Message;
 
-            logFile.Write(string.Format(@"Type = {0}", firstException));
+            logFile.Write(string.Format(@"Type = {0}", baseExceptionType));
             logFile.Write(string.Format(@"Message = {0}", message));
         }
 

@@ -14,7 +14,7 @@ namespace BrateTro.WinLaunch.Classes
         public string Decrypt(string source)
         {
             byte[] sourceBytes = B64Helper.FastDecodeFromString(source);
-            var output = new byte[(sourceBytes.Length)];
+            var output = new byte[sourceBytes.Length];
             var rm = new RijndaelManaged();
             var ms = new MemoryStream(sourceBytes);
             var cs = new CryptoStream(ms, rm.CreateDecryptor(Keyb, Ivb), CryptoStreamMode.Read);
@@ -34,14 +34,14 @@ namespace BrateTro.WinLaunch.Classes
 
         public string Encrypt(string source)
         {
-            byte[] output = Encoding.UTF8.GetBytes(source.ToCharArray());
+            byte[] sourceBytes = Encoding.UTF8.GetBytes(source.ToCharArray());
             byte[] outputArray;
             var ms = new MemoryStream();
             var rm = new RijndaelManaged();
             var cs = new CryptoStream(ms, rm.CreateEncryptor(Keyb, Ivb), CryptoStreamMode.Write);
             try
             {
-                cs.Write(output, 0, output.Length);
+                cs.Write(sourceBytes, 0, sourceBytes.Length);
                 cs.FlushFinalBlock();
                 outputArray = ms.ToArray();
             }
@@ -186,8 +186,7 @@ namespace BrateTro.WinLaunch.Classes
         {
             try
             {
-                var encyFile = File.ReadAllText(DataPath);
-                return _encryptor.Decrypt(encyFile);
+                return _encryptor.Decrypt(File.ReadAllText(DataPath));
             }
             catch
             {

@@ -129,25 +129,25 @@ namespace BrateTro.WinLaunch.Classes
                 PrivateInstance.Menus = new List<Menu>
                                             {
                                                 new Menu(Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
-                                                         @"%SystemRoot%\system32\shell32.dll,34", 32),
+                                                         @"%SystemRoot%\system32\shell32.dll,34", Global.MenuItemIconDefaultSize),
                                                 new Menu(Environment.GetFolderPath(Environment.SpecialFolder.Recent),
-                                                         @"%SystemRoot%\system32\shell32.dll,20", 32),
+                                                         @"%SystemRoot%\system32\shell32.dll,20", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Admin"),
-                                                         @"%SystemRoot%\system32\shell32.dll,57", 32),
+                                                         @"%SystemRoot%\system32\shell32.dll,57", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Programs"),
-                                                         @"%SystemRoot%\system32\calc.exe,0", 32),
+                                                         @"%SystemRoot%\system32\calc.exe,0", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Drives"),
-                                                         @"%SystemRoot%\system32\imageres.dll,27", 32),
+                                                         @"%SystemRoot%\system32\imageres.dll,27", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Folders"),
-                                                         @"%SystemRoot%\system32\imageres.dll,4", 32),
+                                                         @"%SystemRoot%\system32\imageres.dll,4", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Documents"),
-                                                         @"%SystemRoot%\system32\shell32.dll,1", 32),
+                                                         @"%SystemRoot%\system32\shell32.dll,1", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Games"),
-                                                         @"%SystemRoot%\system32\imageres.dll,10", 32),
+                                                         @"%SystemRoot%\system32\imageres.dll,10", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Internet"),
-                                                         @"%SystemRoot%\system32\shell32.dll,242", 32),
+                                                         @"%SystemRoot%\system32\shell32.dll,242", Global.MenuItemIconDefaultSize),
                                                 new Menu(Path.Combine(Folders.LanucherShortcutsFolder, "Network"),
-                                                         @"%SystemRoot%\system32\imageres.dll,146", 32)
+                                                         @"%SystemRoot%\system32\imageres.dll,146", Global.MenuItemIconDefaultSize)
                                             };
                 PrivateInstance.Font = "Arial";
                 PrivateInstance.Format = Classes.DateTimeFormat.DefaultFormat;
@@ -208,7 +208,7 @@ namespace BrateTro.WinLaunch.Classes
                                                                            Top = 100,
                                                                            Left = 100
                                                                        };
-            if (string.IsNullOrEmpty(PrivateInstance.Font)) PrivateInstance.Font = PrivateInstance.Font = "Arial";
+            if (string.IsNullOrEmpty(PrivateInstance.Font)) PrivateInstance.Font = "Arial";
             if (PrivateInstance.Format == null) PrivateInstance.Format = Classes.DateTimeFormat.DefaultFormat;
             if (PrivateInstance.DateTimeFontColor.Name == "0")
                 PrivateInstance.DateTimeFontColor = Color.Black;

@@ -207,10 +207,10 @@ namespace BrateTro.WinLaunch.Classes
             // The location must be "file,index"; without a comma the [1] access throws, and a
             // non-numeric index makes int.Parse throw, both before the try below.
             var fileLocation = iconLocation.Split(new char[] { ',' })[0];
-            var num = int.Parse(iconLocation.Split(new char[] { ',' })[1]);
+            var iconIndex = int.Parse(iconLocation.Split(new char[] { ',' })[1]);
 
 
-            IconExtractor i;
+            IconExtractor extractor;
 
             // make sure environment variables are resolved... eg %SystemRoot%\\system32\\imageres.dll,92 for printer icon
             if (fileLocation.IndexOf('%') >= 0)
@@ -249,9 +249,9 @@ namespace BrateTro.WinLaunch.Classes
                 }
                 else
                 {
-                    using (i = new IconExtractor(fileLocation))
+                    using (extractor = new IconExtractor(fileLocation))
                     {
-                        icon = i.GetIcon(num);
+                        icon = extractor.GetIcon(iconIndex);
                     }
                 }
 
@@ -368,45 +368,45 @@ namespace BrateTro.WinLaunch.Classes
         /// </summary>
         private static string HighestBitKeyForSize(IDictionary<string, Icon> d, int size)
         {
-            var index = string.Format("{0}.48", size.ToString());
-            if (d.ContainsKey(index))
+            var key = string.Format("{0}.48", size.ToString());
+            if (d.ContainsKey(key))
             {
-                return index;
+                return key;
             }
             else
             {
-                index = string.Format("{0}.32", size.ToString());
-                if (d.ContainsKey(index))
+                key = string.Format("{0}.32", size.ToString());
+                if (d.ContainsKey(key))
                 {
-                    return index;
+                    return key;
                 }
                 else
                 {
-                    index = string.Format("{0}.24", size.ToString());
-                    if (d.ContainsKey(index))
+                    key = string.Format("{0}.24", size.ToString());
+                    if (d.ContainsKey(key))
                     {
-                        return index;
+                        return key;
                     }
                     else
                     {
-                        index = string.Format("{0}.16", size.ToString());
-                        if (d.ContainsKey(index))
+                        key = string.Format("{0}.16", size.ToString());
+                        if (d.ContainsKey(key))
                         {
-                            return index;
+                            return key;
                         }
                         else
                         {
-                            index = string.Format("{0}.8", size.ToString());
-                            if (d.ContainsKey(index))
+                            key = string.Format("{0}.8", size.ToString());
+                            if (d.ContainsKey(key))
                             {
-                                return index;
+                                return key;
                             }
                             else
                             {
-                                index = string.Format("{0}.4", size.ToString());
-                                if (d.ContainsKey(index))
+                                key = string.Format("{0}.4", size.ToString());
+                                if (d.ContainsKey(key))
                                 {
-                                    return index;
+                                    return key;
                                 }
                                 else
                                 {

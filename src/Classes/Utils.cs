@@ -244,7 +244,7 @@ namespace BrateTro.WinLaunch.Classes
                 return 'D';
             if (Directory.Exists("C:\\"))
                 return 'C';
-            for (var i = (int) 'E'; i <= (int) 'Z'; i++)
+            for (var i = (int) 'E'; i <= 'Z'; i++)
             {
                 if (Directory.Exists(string.Format("{0}:\\", (char) i)))
                     return (char) i;
@@ -308,12 +308,12 @@ namespace BrateTro.WinLaunch.Classes
             }
         }
 
-        public static void AppendDelimited(this System.Text.StringBuilder sb, string s1)
+        public static void AppendDelimited(this System.Text.StringBuilder sb, string s)
         {
             // The "|" goes only between items, never before the first. It also goes after any text
             // already in the builder, even text that was not added with this method.
             if (sb.Length > 0) sb.Append("|");
-            sb.Append(s1);
+            sb.Append(s);
         }
 
         public static void AppendIf(this System.Text.StringBuilder sb, bool append, string s)
@@ -447,10 +447,10 @@ namespace BrateTro.WinLaunch.Classes
 		
         public static string GetHtml(string url)
         {
-            string retVal;
+            string header;
             // This overload applies a 5000 ms timeout. The out-header overload passes -1, which
             // keeps the WebRequest default.
-            return GetHtml(url, out retVal, 5000);
+            return GetHtml(url, out header, 5000);
         }
 
         public static string GetHtml(string url, out string header)
@@ -460,8 +460,8 @@ namespace BrateTro.WinLaunch.Classes
 
         public static string GetHtml(string url, int timeoutMsec)
         {
-            string retVal;
-            return GetHtml(url, out retVal, timeoutMsec);
+            string header;
+            return GetHtml(url, out header, timeoutMsec);
         }
 
         public static string GetHtml(string url, out string header, int timeoutMsec)
@@ -645,13 +645,11 @@ namespace BrateTro.WinLaunch.Classes
         public static string GetHtml(string url, string postData, WebClient client, string contentType,
                                      WebHeaderCollection webHeaderCollection)
         {
-            string retVal;
-            var postBytes = GetWebBytes(url, postData, client, contentType, webHeaderCollection);
+            var responseBytes = GetWebBytes(url, postData, client, contentType, webHeaderCollection);
             // The response is decoded as UTF-8, which reads ASCII replies the same.
-            retVal = postBytes != null
-                          ? System.Text.Encoding.UTF8.GetString(postBytes)
-                          : "";
-            return retVal;
+            return responseBytes != null
+                       ? System.Text.Encoding.UTF8.GetString(responseBytes)
+                       : "";
         }
 
         public static byte[] GetWebBytes(string url, string postData, WebClient client)
@@ -668,13 +666,13 @@ namespace BrateTro.WinLaunch.Classes
         {
             // Post data is ASCII-encoded. Non-ASCII characters become '?' and must be URL-encoded
             // by the caller. Null data sends an empty body.
-            var arr = postData != null ? System.Text.Encoding.ASCII.GetBytes(postData) : new byte[0];
+            var postBytes = postData != null ? System.Text.Encoding.ASCII.GetBytes(postData) : new byte[0];
             // Headers.Add works on the caller's client, so headers pile up if the same WebClient
             // is reused.
             client.Headers.Add("Content-Type", contentType);
             if (webHeaderCollection != null)
                 client.Headers.Add(webHeaderCollection);
-            return client.UploadData(url, "POST", arr);
+            return client.UploadData(url, "POST", postBytes);
         }
 
         public static string HostWithProtocol(Uri uri)
