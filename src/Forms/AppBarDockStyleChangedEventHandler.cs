@@ -3,7 +3,7 @@ using BrateTro.WinLaunch.Classes;
 
 namespace BrateTro.WinLaunch.Forms
 {
-    public delegate void AppBarDockStyleChanged(AppBarDockStyle appBarDockStyle, Screen currentScreen);
+    public delegate void AppBarDockStyleChangedEventHandler(AppBarDockStyle appBarDockStyle, Screen currentScreen);
 
     public enum BarOrientation
     {

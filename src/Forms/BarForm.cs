@@ -152,8 +152,8 @@ namespace BrateTro.WinLaunch.Forms
       // A rerun replaces the two menus, so the old ones are released first.
       _barRightClickMenuUserControl?.Dispose();
       _clockRightClickMenuUserControl?.Dispose();
-      _barRightClickMenuUserControl = new MenuUserControl(null, null, 0, -1, 16, this);
-      _clockRightClickMenuUserControl = new MenuUserControl(null, null, 0, -2, 16, this);
+      _barRightClickMenuUserControl = new MenuUserControl(null, null, 0, (int) SpecialMenuUserControlIndex.BarRightClick, 16, this);
+      _clockRightClickMenuUserControl = new MenuUserControl(null, null, 0, (int) SpecialMenuUserControlIndex.ClockRightClick, 16, this);
       _barRightClickMenuUserControl.Size = new Size(0, 0);
       _barRightClickMenuUserControl.Location = new Point(0, 0);
 
@@ -458,8 +458,8 @@ namespace BrateTro.WinLaunch.Forms
         }
 
         // These bounds match the ends of the size steps in TsiBigger_Click and TsiSmaller_Click.
-        i.BiggerToolStripItem.Enabled = _currentButtonIconSize < 256;
-        i.SmallerToolStripItem.Enabled = _currentButtonIconSize > 16;
+        i.BiggerToolStripItem.Enabled = _currentButtonIconSize < Global.ButtonIconMaxSize;
+        i.SmallerToolStripItem.Enabled = _currentButtonIconSize > Global.ButtonIconMinSize;
       }
     }
 
@@ -535,20 +535,20 @@ namespace BrateTro.WinLaunch.Forms
         Thread.Sleep(125);
       }
 
-      var threads2 = new List<Thread>();
+      var loadMenuThreads = new List<Thread>();
 
-      foreach (MenuUserControl t in _menuUserControlDictionary.Values)
+      foreach (MenuUserControl m in _menuUserControlDictionary.Values)
       {
-        var t2 = new Thread(t.LoadMenu);
-        threads2.Add(t2);
-        t2.Start();
+        var loadMenuThread = new Thread(m.LoadMenu);
+        loadMenuThreads.Add(loadMenuThread);
+        loadMenuThread.Start();
       }
 
-      threads2.ForEach(t => t.Join());
+      loadMenuThreads.ForEach(t => t.Join());
 
-      foreach (MenuUserControl t in _menuUserControlDictionary.Values)
+      foreach (MenuUserControl m in _menuUserControlDictionary.Values)
       {
-        t.SetEnabled(true);
+        m.SetEnabled(true);
       }
 
       InitComplete();
@@ -729,8 +729,8 @@ namespace BrateTro.WinLaunch.Forms
       // Marshals only when called off the GUI thread. Its one caller here is the loader thread.
       if (Thread.CurrentThread.Name != GuiThreadName)
       {
-        Action<Control> s = AddMenuToForm2;
-        Invoker.SafeInvoke(this, s, new object[] { control });
+        Action<Control> addMenuToForm = AddMenuToForm2;
+        Invoker.SafeInvoke(this, addMenuToForm, new object[] { control });
       }
     }
 
@@ -995,20 +995,19 @@ namespace BrateTro.WinLaunch.Forms
 
     internal void UpdateBorder()
     {
-      // The local variable shadows the property, so the property is written through this.
-      AppBarDockStyle AppBarDockStyle = this.AppBarDockStyle;
+      AppBarDockStyle appBarDockStyle = AppBarDockStyle;
 
       if (IsDocked)
       {
         Redocking = true;
-        this.AppBarDockStyle = AppBarDockStyle.None;
+        AppBarDockStyle = AppBarDockStyle.None;
       }
 
       SetFormDimensions();
 
       if (Redocking)
       {
-        this.AppBarDockStyle = AppBarDockStyle;
+        AppBarDockStyle = appBarDockStyle;
         Redocking = false;
       }
     }
@@ -1021,7 +1020,7 @@ namespace BrateTro.WinLaunch.Forms
 
     internal void UpdateQuickButtons()
     {
-      // Mended: the bar is sized as in UpdateClock, so shown buttons get their room.
+      // The bar is sized as in UpdateClock, so shown buttons get their room.
       SetFormDimensions();
       PositionDateTimeContainerAndQuickLaunchButtons();
     }
@@ -1069,9 +1068,9 @@ namespace BrateTro.WinLaunch.Forms
 
       for (int i = 0; i < currentMenuList.Count; i++)
       {
-        Menu cMenu = currentMenuList[i];
+        Menu currentMenu = currentMenuList[i];
         Menu menu = menuList[i];
-        if (cMenu.ButtonIcon != menu.ButtonIcon || cMenu.ItemIconSize != menu.ItemIconSize || cMenu.MenuFolder != menu.MenuFolder)
+        if (currentMenu.ButtonIcon != menu.ButtonIcon || currentMenu.ItemIconSize != menu.ItemIconSize || currentMenu.MenuFolder != menu.MenuFolder)
         {
           return true;
         }

@@ -143,7 +143,7 @@ namespace BrateTro.WinLaunch.Forms
             }
         }
 
-        public event AppBarDockStyleChanged AppBarDockStyleChanged;
+        public event AppBarDockStyleChangedEventHandler AppBarDockStyleChanged;
 
         public void Redock()
         {
@@ -217,8 +217,8 @@ namespace BrateTro.WinLaunch.Forms
                 case AppBarDockStyle.ScreenTop:
                 case AppBarDockStyle.ScreenBottom:
                     // Without the stretch option the maximum width is left as it was, so the Width
-                    // assignment after it is clamped to that cap. (Mended: Mono does not clamp a
-                    // form's size to MaximumSize as Windows Forms does, so the cap is applied here.)
+                    // assignment after it is clamped to that cap. (Mono does not clamp a form's size
+                    // to MaximumSize as Windows Forms does, so the cap is applied here.)
                     MaximumSize = new Size(stretch ? current.WorkingArea.Width : MaximumSize.Width, MaximumSize.Height);
                     Width = Math.Min(current.WorkingArea.Width, MaximumSize.Width);
                     return;

@@ -19,7 +19,7 @@ namespace BrateTro.WinLaunch.Forms
 		protected Rectangle LastWorkingArea;
 		protected int MouseDownX;
 		protected int MouseDownY;
-		protected bool OptionMouseDown;
+		protected bool Dragging;
 
         protected int BorderDiff
         {
@@ -43,7 +43,7 @@ namespace BrateTro.WinLaunch.Forms
             if (e.Button != MouseButtons.Left) return;
             if (!CanMove) return;
 
-            OptionMouseDown = true;
+            Dragging = true;
             // Uses screen coordinates, not e.X/e.Y, so the offset stays correct while the form
             // moves under the cursor.
             MouseDownX = Cursor.Position.X;
@@ -58,7 +58,7 @@ namespace BrateTro.WinLaunch.Forms
         /// </summary>
         protected void Container_MouseMove(object sender, MouseEventArgs e)
         {
-            if (!OptionMouseDown) return;
+            if (!Dragging) return;
             if (!CanMove) return;
 
             // The new position is the start position plus the cursor's total travel since the
@@ -76,7 +76,7 @@ namespace BrateTro.WinLaunch.Forms
             switch (e.Button)
             {
                 case MouseButtons.Left:
-                    OptionMouseDown = false;
+                    Dragging = false;
                     Cursor = Cursors.Default;
                     
                     if (EndMove != null) EndMove(sender, e);
@@ -92,7 +92,7 @@ namespace BrateTro.WinLaunch.Forms
         {
             // Leaving the control ends the drag without raising EndMove, so listeners never see an
             // aborted move.
-            OptionMouseDown = false;
+            Dragging = false;
             Cursor = Cursors.Default;
         }
     }
