@@ -214,15 +214,15 @@ Note: No files or folders are removed by this operation.", @"Remove?", MessageBo
         }
 
         /// <summary>
-        /// Copies the image slot, all four columns and the Menu from l2 into l1. The range 0..3
-        /// must match the column count.
+        /// Copies the image slot, all four columns and the Menu from source into target. The range
+        /// 0..3 must match the column count.
         /// </summary>
-        private static void CopyItem(ListViewItem l1, ListViewItem l2)
+        private static void CopyItem(ListViewItem target, ListViewItem source)
         {
-            l1.ImageIndex = l2.ImageIndex;
+            target.ImageIndex = source.ImageIndex;
             for (var i = 0; i <= 3; ++i)
-                l1.SubItems[i] = l2.SubItems[i];
-            l1.Tag = l2.Tag;
+                target.SubItems[i] = source.SubItems[i];
+            target.Tag = source.Tag;
         }
 
         private void ButtonsListView_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)

@@ -111,9 +111,9 @@ namespace BrateTro.WinLaunch.Controls
             {
                 _propertyTexts = value;
                 propertyTextsComboBox.Items.Clear();
-                object[] name = new object[value.Length];
-                value.CopyTo(name, 0);
-                propertyTextsComboBox.Items.AddRange(name);
+                object[] items = new object[value.Length];
+                value.CopyTo(items, 0);
+                propertyTextsComboBox.Items.AddRange(items);
                 
                 propertyTextsComboBox.SelectedIndex = 0;
             }

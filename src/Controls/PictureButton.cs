@@ -112,8 +112,7 @@ namespace BrateTro.WinLaunch.Controls
 
 			// The 1500 ms delay runs off the UI thread so the bar stays responsive; as a
 			// background thread it cannot keep the process alive on exit.
-			ThreadStart threadStart = () => { DelayAndResetPictureBox(senderPictureBox); };
-			new Thread(threadStart) {IsBackground = true}.Start();
+			new Thread(() => DelayAndResetPictureBox(senderPictureBox)) {IsBackground = true}.Start();
 			// Clear the timing so the next MouseDown starts from zero.
 			_stopwatch.Reset();
 		}

@@ -170,7 +170,7 @@ namespace BrateTro.WinLaunch.Forms
                 checkPath = string.Format(@"{0}Program Files (x86)", drive);
                 if (Directory.Exists(checkPath)) list.Add(checkPath);
             }
-            // Mended: a special folder this system lacks is an empty or missing path, which
+            // A special folder this system lacks is an empty or missing path, which
             // TraverseDirectory cannot read, so only existing folders become roots.
             list.RemoveAll(path => !Directory.Exists(path));
             // Roots are shown in ordinal string order of their paths.
@@ -218,7 +218,6 @@ namespace BrateTro.WinLaunch.Forms
                 treeNode.ImageIndex = 0;
                 treeNode.SelectedImageIndex = 1;
             }
-            var controlTreeNode = treeNode;
             if (_currentLevel <= maxDepth)
             {
                 string[] childFolders = null;
@@ -234,11 +233,11 @@ namespace BrateTro.WinLaunch.Forms
                 if (childFolders != null)
                 {
                     foreach (string childFolder in childFolders)
-                        controlTreeNode.Nodes.Add(TraverseDirectory(childFolder, false, maxDepth, null));
+                        treeNode.Nodes.Add(TraverseDirectory(childFolder, false, maxDepth, null));
                 }
             }
             _currentLevel--;
-            return controlTreeNode;
+            return treeNode;
         }
 
         private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
@@ -258,7 +257,7 @@ namespace BrateTro.WinLaunch.Forms
             listView.Items.Clear();
             largeImageList.Images.Clear();
             smallImageList.Images.Clear();
-            // Mended: a missing folder or empty path lists no files instead of throwing.
+            // A missing folder or empty path lists no files instead of throwing.
             if (!Directory.Exists(directory)) return;
             var dir = new DirectoryInfo(directory);
             var fileList = new List<FileInfo>();
@@ -315,16 +314,16 @@ namespace BrateTro.WinLaunch.Forms
                 MessageBox.Show("No WinLaunch Shortcut folder is selected.", "Cannot Copy Items");
                 return;
             }
-            var menu = buttonSetupControl.SelectedMenu.MenuFolder;
+            var menuFolder = buttonSetupControl.SelectedMenu.MenuFolder;
             foreach (ListViewItem listItem in computerListView.SelectedItems)
             {
                 // Items without a FileListInfo tag are skipped.
                 if (!(listItem.Tag is FileListInfo)) continue;
                 var fileInfo = ((FileListInfo)listItem.Tag);
-                NativeMethods.CreateShortcutForFile(fileInfo.FullPath, menu);
+                NativeMethods.CreateShortcutForFile(fileInfo.FullPath, menuFolder);
             }
             // Reloads the menu folder so new shortcuts appear.
-            FillFileList(winLaunchListView, winLaunchLargeImageList, winLaunchSmallImageList, menu, true);
+            FillFileList(winLaunchListView, winLaunchLargeImageList, winLaunchSmallImageList, menuFolder, true);
         }
 
         private void SetupWizardForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -465,7 +464,7 @@ namespace BrateTro.WinLaunch.Forms
                                : string.Format("Are you sure you want to delete {0} shortcuts?", winLaunchListView.SelectedItems.Count.ToString()), 
                                "Confirm Delete", MessageBoxButtons.YesNo) == DialogResult.No) return;
             Exception exception = null;
-            var goodList = new List<ListViewItem>();
+            var deletedItems = new List<ListViewItem>();
             // Stops at the first failure. Files deleted before it leave the list, and the rest
             // stay listed.
             foreach (ListViewItem item in winLaunchListView.SelectedItems)
@@ -473,7 +472,7 @@ namespace BrateTro.WinLaunch.Forms
                 try
                 {
                     File.Delete(((FileListInfo) item.Tag).FullPath);
-                    goodList.Add(item);
+                    deletedItems.Add(item);
                     _madeChanges = true;
                 }
                 catch (Exception ex)
@@ -482,7 +481,7 @@ namespace BrateTro.WinLaunch.Forms
                     break;
                 }
             }
-            foreach (ListViewItem item in goodList) winLaunchListView.Items.Remove(item);
+            foreach (ListViewItem item in deletedItems) winLaunchListView.Items.Remove(item);
             if (exception != null) MessageBox.Show(string.Format("{0}\r\n\r\n{1}", exception.GetBaseException().GetType(), exception.GetBaseException().Message), "Unable to Delete File(s)");
         }
 
@@ -493,9 +492,9 @@ namespace BrateTro.WinLaunch.Forms
             var directory = ((SetupWizardTreeNodeInfo)treeNode.Tag).Directory;
             var menu = new Menu
                 {
-                    ItemIconSize = 32,
+                    ItemIconSize = Global.MenuItemIconDefaultSize,
                     MenuFolder = directory,
-                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176" // mended: was a fixed C:\Windows\System32
+                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176"
                 };
             buttonSetupControl.AddMenu(menu);
         }
@@ -505,7 +504,7 @@ namespace BrateTro.WinLaunch.Forms
             TreeNode treeNode = treeView.SelectedNode;
             if (treeNode == null) return;
             // The trailing separator is trimmed so a path ending in one still yields its last
-            // folder name. Mended: split on the system's separator, not always a backslash.
+            // folder name. It is split on the system's separator.
             var folderName = Utils.FileName(((SetupWizardTreeNodeInfo) treeNode.Tag).Directory.TrimEnd(Path.DirectorySeparatorChar), Path.DirectorySeparatorChar);
             var newDirectory = Path.Combine(Folders.LanucherShortcutsFolder, folderName);
             // An existing folder of that name is reused as it is.
@@ -517,8 +516,8 @@ namespace BrateTro.WinLaunch.Forms
                 }
                 catch (Exception ex)
                 {
-                    var ex1 = ex.GetBaseException();
-                    MessageBox.Show(string.Format("Error: unable to create new folder.\r\n\r\n{0}", ex1.Message), ex1.GetType().ToString());
+                    var baseException = ex.GetBaseException();
+                    MessageBox.Show(string.Format("Error: unable to create new folder.\r\n\r\n{0}", baseException.Message), baseException.GetType().ToString());
                     return;
                 }
             }
@@ -526,9 +525,9 @@ namespace BrateTro.WinLaunch.Forms
             if (!newDirectory.EndsWith(@"\")) newDirectory = newDirectory + @"\";
             var menu = new Menu
                 {
-                    ItemIconSize = 32,
+                    ItemIconSize = Global.MenuItemIconDefaultSize,
                     MenuFolder = newDirectory,
-                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176" // mended: was a fixed C:\Windows\System32
+                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176"
                 };
             buttonSetupControl.AddMenu(menu);
         }
