@@ -15,7 +15,7 @@ namespace BrateTro.WinLaunch.Forms
         /// <summary>
         /// The icon the Setup Wizard gives new menus.
         /// </summary>
-        private const string NewMenuButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176";
+        internal const string NewMenuButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176";
 
         public MenuButtonProperties(Menu menu)
         {

@@ -494,7 +494,7 @@ namespace BrateTro.WinLaunch.Forms
                 {
                     ItemIconSize = Global.MenuItemIconDefaultSize,
                     MenuFolder = directory,
-                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176"
+                    ButtonIcon = MenuButtonProperties.NewMenuButtonIcon
                 };
             buttonSetupControl.AddMenu(menu);
         }
@@ -527,7 +527,7 @@ namespace BrateTro.WinLaunch.Forms
                 {
                     ItemIconSize = Global.MenuItemIconDefaultSize,
                     MenuFolder = newDirectory,
-                    ButtonIcon = @"%SystemRoot%\system32\imageres.dll, 176"
+                    ButtonIcon = MenuButtonProperties.NewMenuButtonIcon
                 };
             buttonSetupControl.AddMenu(menu);
         }
